@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using SharpSwordPC;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the program as Main does and reaches into its forms: the tests share one
+/// preferences file and one verses file beside the exe, so they run one at a time.
+/// </summary>
+static class Ui
+{
+	public static string Dir = Path.GetDirectoryName(typeof(Program).Assembly.Location) + "/";
+
+	/// <summary>Loads the preferences and verses, from the defaults when fresh.</summary>
+	public static XmlDocument Start(bool fresh = true)
+	{
+		if (fresh)
+		{
+			File.Delete(Dir + "SharpSwordConfig.xml");
+			File.Delete(Dir + "SharpSwordVerses.xml");
+		}
+		Assert.True(Program.LoadConfig());
+		return Program.LoadVerses();
+	}
+
+	public static T Get<T>(object o, string field)
+	{
+		return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+	}
+
+	/// <summary>Calls an event handler such as "btnAdd_Click".</summary>
+	public static void Click(object o, string handler, object sender = null)
+	{
+		o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { sender, EventArgs.Empty });
+	}
+
+	/// <summary>
+	/// Runs act on the next window shown modally (a message box too) and then closes it, from a
+	/// timer that ticks in that window's message loop.
+	/// </summary>
+	public static void WhenShown(Action<Form> act)
+	{
+		Timer timer = new Timer();
+		timer.Interval = 100;
+		timer.Tick += delegate
+		{
+			foreach (Form f in Application.OpenForms)
+			{
+				if (f.Modal)
+				{
+					timer.Stop();
+					timer.Dispose();
+					act(f);
+					f.Close();
+					return;
+				}
+			}
+		};
+		timer.Start();
+	}
+}
