@@ -322,7 +322,20 @@ namespace SharpSwordPC
 		{
 			SettingsWin win = new SettingsWin();
 			win.ShowDialog();
+			// The window stores most changes itself; these it leaves to its caller. The indent
+			// lists hold "0" to "4", so the index is the size.
+			Settings.config["periods"] = win.periods;
+			Settings.config["indentSizeVerse"] = win.cmbIndentSizeVerse.SelectedIndex;
+			Settings.config["indentSizeNoVerse"] = win.cmbIndentSizeNoVerse.SelectedIndex;
+			Settings.config["keysX"] = Convert.ToInt32(win.cmbKeysX.SelectedItem);
+			Settings.config["keysY"] = Convert.ToInt32(win.cmbKeysY.SelectedItem);
+			Settings.config["textX"] = Convert.ToInt32(win.cmbTextX.SelectedItem);
+			Settings.config["textY"] = Convert.ToInt32(win.cmbTextY.SelectedItem);
+			Settings.config["textH"] = Convert.ToInt32(win.cmbTextH.SelectedItem);
 			win.Dispose();
+			Program.SaveConfig();
+			LabelButtons();
+			SetColors();
 		}
 
 		private void SetColors()

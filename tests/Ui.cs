@@ -40,7 +40,7 @@ static class Ui
 	}
 
 	/// <summary>
-	/// Runs act on the next window shown modally (a message box too) and then closes it, from a
+	/// Runs act on the newest window shown modally (a message box too) and then closes it, from a
 	/// timer that ticks in that window's message loop.
 	/// </summary>
 	public static void WhenShown(Action<Form> act)
@@ -49,17 +49,16 @@ static class Ui
 		timer.Interval = 100;
 		timer.Tick += delegate
 		{
+			Form shown = null;
 			foreach (Form f in Application.OpenForms)
-			{
 				if (f.Modal)
-				{
-					timer.Stop();
-					timer.Dispose();
-					act(f);
-					f.Close();
-					return;
-				}
-			}
+					shown = f;
+			if (shown == null)
+				return;
+			timer.Stop();
+			timer.Dispose();
+			act(shown);
+			shown.Close();
 		};
 		timer.Start();
 	}
