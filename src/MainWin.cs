@@ -362,8 +362,37 @@ namespace SharpSwordPC
 			this.BackColor = Utils.GetColor("facingColor");
 		}
 
+		/// <summary>
+		/// Makes a new verse, due under New today, from the chosen book, the typed chapter and
+		/// verses and their text in the Bible files.
+		/// </summary>
 		private void btnAdd_Click(object sender, System.EventArgs e)
 		{
+			String book = cmbBook.SelectedItem.ToString();
+			String xmlBook = Settings.GetHashtable("bookCrossRef")[book].ToString();
+			ArrayList verses = Utils.ParseReference(tbReference.Text, xmlBook);
+			String text = "";
+			if (verses.Count > 0)
+				text = new Bible(Settings.GetString("biblePath")).GetVerses(ref verses);
+			if (text.Equals(""))
+			{
+				Utils.DisplayError("No verse text was found for " + book + " " + tbReference.Text + ".");
+				return;
+			}
+
+			XmlElement verse = versesDoc.CreateElement("Verse");
+			verse.SetAttribute("reference", book + " " + tbReference.Text);
+			verse.SetAttribute("xmlBook", xmlBook);
+			verse.SetAttribute("category", cmbAddCategory.SelectedItem.ToString());
+			verse.SetAttribute("period", "0");
+			verse.SetAttribute("date", DateTime.Today.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			verse.SetAttribute("future", "False");
+			verse.SetAttribute("includeNum", Settings.GetBool("includeVerseNumber").ToString());
+			verse.InnerText = text;
+			versesDoc.DocumentElement.AppendChild(verse);
+			versesDoc.Save(Program.versesPath);
+			InitCategories();
+			tbReference.Text = "";
 		}
 	}
 }

@@ -309,6 +309,7 @@ namespace SharpSwordPC
 		//*********************************************************************************
 		public static void DisplayError(String errMsg)
 		{
+			MessageBox.Show(errMsg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 		}
 
 		//*********************************************************************************
