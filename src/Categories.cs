@@ -156,7 +156,7 @@ namespace SharpSwordPC
 			if (idx >= 0)
 			{
 				XmlNode nod = versesDoc.SelectSingleNode(@"//Categories/Category[@name="
-					+ XPathLiteral(lbCategories.SelectedItem) + "]");
+					+ XPathLiteral(lbCategories.Items[idx]) + "]");
 				if (nod == null)
 				{
 					return;

@@ -139,7 +139,7 @@ namespace SharpSwordPC
 				if (this.category.Equals(""))
 					xpath = "//Verse[@future='False']";
 				else
-					xpath = "//Verse[@future='False' and @period=" + this.period + " and " + this.category + "]";
+					xpath = "//Verse[@future='False' and @period=" + this.period + this.category + "]";
 			}
 			else
 				xpath = "//Verse[@future='False' and @date<='" + selDate + "' and @period=" + this.period + this.category + "]";

@@ -1,0 +1,35 @@
+using System.Windows.Forms;
+using System.Xml;
+using SharpSwordPC;
+using Xunit;
+
+public class CategoriesTests
+{
+	static XmlDocument Doc(string categories, string verses)
+	{
+		XmlDocument doc = Ui.Start();
+		doc.DocumentElement.InnerXml = "<Categories>" + categories + "</Categories>" + verses;
+		return doc;
+	}
+
+	static string Names(XmlDocument doc)
+	{
+		string s = "";
+		foreach (XmlNode n in doc.SelectNodes("//Category/@name"))
+			s += n.Value + " ";
+		return s.Trim();
+	}
+
+	[Fact]
+	public void RemoveUnusedKeepsTheSelectedUsedCategory()
+	{
+		XmlDocument doc = Doc("<Category name='A' default='True' future='False'/><Category name='B' default='False' future='False'/>"
+			+ "<Category name='C' default='False' future='False'/><Category name='D' default='False' future='False'/>",
+			"<Verse reference='John 3:16' xmlBook='John' category='B' period='0' date='20000101' future='False' includeNum='False'>x</Verse>");
+		Categories win = new Categories(ref doc);
+		win.lbCategories.SelectedIndex = 1;
+		Ui.Click(win, "btnEmpty_Click");
+		Assert.Equal("A B", Names(doc));
+		Assert.Equal(new object[] { "A", "B" }, new System.Collections.ArrayList(win.lbCategories.Items).ToArray());
+	}
+}
