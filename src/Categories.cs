@@ -73,7 +73,7 @@ namespace SharpSwordPC
 			// Names already listed, or still carried by a verse, are not added twice; the box is
 			// simply cleared.
 			if (lbCategories.Items.Contains(tbCategory.Text)
-				|| usedCats.Contains(tbCategory.Text))
+				|| (usedCats != null && usedCats.Contains(tbCategory.Text)))
 			{
 				tbCategory.Text = "";
 				return;

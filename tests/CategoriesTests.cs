@@ -30,6 +30,33 @@ public class CategoriesTests
 		win.lbCategories.SelectedIndex = 1;
 		Ui.Click(win, "btnEmpty_Click");
 		Assert.Equal("A B", Names(doc));
-		Assert.Equal(new object[] { "A", "B" }, new System.Collections.ArrayList(win.lbCategories.Items).ToArray());
+		Assert.Equal("A,B", Ui.Join(win.lbCategories.Items));
+	}
+
+	[Fact]
+	public void AddSetDefaultAndRemoveAUsedCategoryWithItsVerses()
+	{
+		XmlDocument doc = Ui.Start();
+		Categories win = new Categories(ref doc);
+		TextBox tb = Ui.Get<TextBox>(win, "tbCategory");
+		foreach (string name in new string[] { "Other", "Other", "" })
+		{
+			tb.Text = name;
+			Ui.Click(win, "btnAdd_Click");
+		}
+		Assert.Equal("General Other", Names(doc));
+
+		win.lbCategories.SelectedItem = "Other";
+		Ui.Get<CheckBox>(win, "cbDefault").Checked = true;
+		Ui.Click(win, "cbDefault_Click");
+		Assert.Equal("Other", doc.SelectSingleNode("//Category[@default='True']/@name").Value);
+
+		Ui.Add(doc, "General", "John 3:16");
+		win = new Categories(ref doc);
+		win.lbCategories.SelectedItem = "General";
+		Ui.WhenShown(box => Ui.Answer(box, "Yes"));
+		Ui.Click(win, "btnRemove_Click");
+		Assert.Equal("Other", Names(doc));
+		Assert.Empty(doc.SelectNodes("//Verse"));
 	}
 }

@@ -46,17 +46,9 @@ public class StartTests
 			+ "<Verse reference='John 1:1' xmlBook='John' category='General' period='1' date='20000101' future='False' includeNum='False'>In the beginning</Verse>";
 		MainWin main = new MainWin(doc);
 		string shown = null;
-		Ui.WhenShown(f => shown = ListButtons(Ui.Get<Panel>(f, "p1")));
+		Ui.WhenShown(f => shown = Ui.Join(Ui.Get<Panel>(f, "p1").Controls));
 		Ui.Click(main, "btnPeriod_Click", Ui.Get<Button>(main, "btnPeriod0"));
 		Assert.Equal("John 3:16", shown);
-	}
-
-	static string ListButtons(Panel p)
-	{
-		string s = "";
-		foreach (Control c in p.Controls)
-			s += (s == "" ? "" : ",") + c.Text;
-		return s;
 	}
 
 	[Fact]
@@ -66,5 +58,14 @@ public class StartTests
 		System.Collections.ArrayList verses = Utils.ParseReference("3:16", "John");
 		string text = new Bible(Settings.GetString("biblePath")).GetVerses(ref verses);
 		Assert.Equal("For God so loved the world, that he gave his only begotten Son, that whosoever believeth in him should not perish, but have everlasting life.\r\n", text);
+	}
+
+	[Fact]
+	public void AboutShowsItsTextAndPicture()
+	{
+		Ui.Start();
+		About about = new About();
+		Assert.StartsWith("SharpSword 0.92", Ui.Get<TextBox>(about, "tbAbout").Text);
+		Assert.Equal(new System.Drawing.Size(70, 70), Ui.Get<PictureBox>(about, "pictureBox1").Image.Size);
 	}
 }

@@ -28,6 +28,30 @@ static class Ui
 		return Program.LoadVerses();
 	}
 
+	/// <summary>Adds verses ("John 3:16") through the main window's Add.</summary>
+	public static MainWin Add(XmlDocument doc, string category, params string[] references)
+	{
+		MainWin main = new MainWin(doc);
+		foreach (string r in references)
+		{
+			int space = r.LastIndexOf(' ');
+			Get<ComboBox>(main, "cmbBook").SelectedItem = r.Substring(0, space);
+			Get<TextBox>(main, "tbReference").Text = r.Substring(space + 1);
+			Get<ComboBox>(main, "cmbAddCategory").SelectedItem = category;
+			Click(main, "btnAdd_Click");
+		}
+		return main;
+	}
+
+	/// <summary>A list's or panel's items as "a,b,c".</summary>
+	public static string Join(System.Collections.IEnumerable items)
+	{
+		string s = "";
+		foreach (object o in items)
+			s += (s == "" ? "" : ",") + (o is Control ? ((Control)o).Text : o);
+		return s;
+	}
+
 	public static T Get<T>(object o, string field)
 	{
 		return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
@@ -37,6 +61,14 @@ static class Ui
 	public static void Click(object o, string handler, object sender = null)
 	{
 		o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { sender, EventArgs.Empty });
+	}
+
+	/// <summary>Presses a message box's button by its text, such as "Yes".</summary>
+	public static void Answer(Form box, string button)
+	{
+		foreach (Control c in box.Controls)
+			if (c is Button && c.Text.Replace("&", "") == button)
+				((Button)c).PerformClick();
 	}
 
 	/// <summary>

@@ -1,0 +1,24 @@
+using System.Windows.Forms;
+using SharpSwordPC;
+using Xunit;
+
+public class SearchTests
+{
+	[Fact]
+	public void QuickPickAndQueryListMatchingVersesOrSayNothingWasFound()
+	{
+		Ui.Start();
+		Search win = new Search();
+		Ui.Get<ComboBox>(win, "cmbQuickPick").SelectedItem = "Gospels";
+		Ui.Get<TextBox>(win, "tbQuery").Text = "jesus wept";
+		Ui.Click(win, "btnSearch_Click");
+		Assert.Equal("John 11:35 Jesus wept.", Ui.Join(win.lbResults.Items));
+		Assert.Equal("Search complete.", Ui.Get<Label>(win, "lbSearch").Text);
+
+		Ui.Get<TextBox>(win, "tbQuery").Text = "Jesus wept";
+		Ui.Get<ComboBox>(win, "cmbQuickPick").SelectedItem = "Torah";
+		Ui.Click(win, "btnSearch_Click");
+		Assert.Empty(win.lbResults.Items);
+		Assert.Equal("Text not found.", Ui.Get<Label>(win, "lbSearch").Text);
+	}
+}
