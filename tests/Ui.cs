@@ -29,7 +29,7 @@ static class Ui
 	}
 
 	/// <summary>Adds verses ("John 3:16") through the main window's Add.</summary>
-	public static MainWin Add(XmlDocument doc, string category, params string[] references)
+	public static void Add(XmlDocument doc, string category, params string[] references)
 	{
 		MainWin main = new MainWin(doc);
 		foreach (string r in references)
@@ -40,7 +40,6 @@ static class Ui
 			Get<ComboBox>(main, "cmbAddCategory").SelectedItem = category;
 			Click(main, "btnAdd_Click");
 		}
-		return main;
 	}
 
 	/// <summary>A list's or panel's items as "a,b,c".</summary>
