@@ -76,8 +76,8 @@ namespace SharpSwordPC
                     Stack stack = new Stack();
 
                     // Steps are popped from the end until the shorter path selects a node. The
-                    // shorter path is evaluated relative to the document element. The popped names
-                    // are kept so they can be created later.
+                    // shorter path stays absolute when the path is. The popped names are kept so
+                    // they can be created later.
                     ArrayList split = new ArrayList(xpath.TrimStart('/').Split('/'));
 
                     while (nodes.Count == 0)
@@ -88,7 +88,7 @@ namespace SharpSwordPC
                         if (split.Count == 0)
                             break;
 
-                        nodes = root.SelectNodes(Utils.Array2String(split, false, "/"));
+                        nodes = root.SelectNodes((xpath.StartsWith("/") ? "/" : "") + Utils.Array2String(split, false, "/"));
                     }
 
 

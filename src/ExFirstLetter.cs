@@ -212,9 +212,9 @@ namespace SharpSwordPC
 						if(hidden[i])
 						{
 							wordlist.Add(words[i]);
-							// A word opening with "(" is asked for by the letter after the
-							// bracket.
-							offset = words[i].Substring(0,1).Equals("(")? 1 : 0;
+							// A word opening with "(", "[" or another non-letter is asked for
+							// by its first letter.
+							offset = System.Text.RegularExpressions.Regex.Match(words[i], "[a-zA-Z]").Index;
 							letterlist.Add(words[i].Substring(offset,1));
 							// Maps answer number to control index. tmpInt counts only labels
 							// actually added, so this holds only while p contains nothing but
@@ -250,8 +250,9 @@ namespace SharpSwordPC
 						}
 						if((x+tmpLabel.Width) <= maxX)
 						{
-							// The next x is the right edge plus 2, scaled by the spacing factor.
-							x = Convert.ToInt16((tmpLabel.Right+2) * (1+letterSpaceX));
+							// The next x is the right edge plus 2; the spacing factor already
+							// widened the label.
+							x = tmpLabel.Right+2;
 						}
 						else
 						{

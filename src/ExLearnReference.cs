@@ -117,6 +117,8 @@ namespace SharpSwordPC
 		/// </summary>
 		private void btnClose_Click(object sender, System.EventArgs e)
 		{
+			// With no verse to show, Begin does nothing.
+			if (verses.Count == 0) return;
 			if (btnClose.Text.Equals("Close"))
 				exit = true;
 			btnClose.Text = "Close";
@@ -183,7 +185,7 @@ namespace SharpSwordPC
 			switch (difficulty)
 			{
 				case 0: //easy
-					add = (catString.Equals("") && pqlString.Equals("")) ? "@future='False'" : "@future='False' and ";
+					add = catString.Equals("") ? "@future='False'" : "@future='False' and ";
 					xpath = "//Verse[" + add + catString + pqlString + "]";
 					break;
 				case 1: //normal
@@ -221,7 +223,7 @@ namespace SharpSwordPC
 			if (cmbCategory.Items.Count > 0 && cmbCategory.SelectedItem != null)
 			{
 				catString = cmbCategory.SelectedItem.ToString();
-				catString = (catString.Equals("All")) ? "@category!='Future'" : "@category='" + catString + "'";
+				catString = (catString.Equals("All")) ? "@category!='Future'" : "@category=" + global::SharpSwordPC.Move.XPathLiteral(catString);
 			}
 			return catString;
 		}

@@ -79,6 +79,9 @@ namespace SharpSwordPC
 			}
 			lbReference.SelectedIndex = 0;
 
+			// With no verse to show, node stays null and picks are ignored.
+			if (verseList.Count == 0) return;
+
 			//select a random node from hash
 			int num = rand.Next(0, verseList.Count);
 
@@ -146,7 +149,7 @@ namespace SharpSwordPC
 			switch (difficulty)
 			{
 				case 0: //easy
-					add = (catString.Equals("") && pqlString.Equals("")) ? "@future='False'" : "@future='False' and ";
+					add = catString.Equals("") ? "@future='False'" : "@future='False' and ";
 					xPath = "//Verse[" + add + catString + pqlString + "]";
 					break;
 				case 1: //normal
@@ -185,7 +188,7 @@ namespace SharpSwordPC
 			{
 				catString = cmbCategory.SelectedItem.ToString();
 				// "All" becomes "not the Future category" rather than no filter.
-				catString = (catString.Equals("All")) ? "@category!='Future'" : "@category='" + catString + "'";
+				catString = (catString.Equals("All")) ? "@category!='Future'" : "@category=" + global::SharpSwordPC.Move.XPathLiteral(catString);
 			}
 			return catString;
 		}

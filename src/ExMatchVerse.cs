@@ -174,6 +174,9 @@ namespace SharpSwordPC
 			string r2 = "";
 			string r3 = "";
 
+			// With no verse to ask for, the boxes stay empty and no pick is right.
+			this.refNum = -1;
+			if (this.references.Count == 0) return;
 			this.refNum = rand.Next(0, this.references.Count);
 			refNum = this.GetRandomVerse();
 			this.usedRefs.Add(this.refNum);
@@ -261,8 +264,9 @@ namespace SharpSwordPC
 			{
 				case 0:
 				{
-					// The "and" is added only when a category or period condition follows it.
-					searchFuture = cat.Equals("") && per.Equals("") ? "@future='False'" : "@future='False' and ";
+					// The "and" is added only when a category condition follows it; the period
+					// condition brings its own.
+					searchFuture = cat.Equals("") ? "@future='False'" : "@future='False' and ";
 					query = "//Verse[" + searchFuture + cat + per + "]";
 					break;
 				}

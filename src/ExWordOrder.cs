@@ -235,7 +235,7 @@ namespace SharpSwordPC
             lb.Width += 2;
           }
           if( (left + lb.Width) <= rightBorder ) {
-            left = Convert.ToInt16( (lb.Right + 2) * (1+xScale) );
+            left = (lb.Right + 2);
           }
           else {
             left = 5;

@@ -105,8 +105,8 @@ namespace SharpSwordPC
 			string pqlStr = BuildPeriodString();
 			// With category "All" and period "All" this gives "//Verse[@future='False' and
 			// @category!='Future']".
-			string xpath = (catStr.Equals("") && pqlStr.Equals("")) ? 
-				"//Verse[@future='False']" : "//Verse[@future='False' and " + catStr + pqlStr + "]";
+			string xpath = catStr.Equals("") ? 
+				"//Verse[@future='False'" + pqlStr + "]" : "//Verse[@future='False' and " + catStr + pqlStr + "]";
 
 			XmlNodeList vList = versesDoc.SelectNodes(xpath);
 			if (vList != null)
@@ -143,7 +143,7 @@ namespace SharpSwordPC
 			if ((cmbCategory.Items.Count > 0) && cmbCategory.SelectedItem != null)
 			{
 				catString = cmbCategory.SelectedItem.ToString();
-				catString = (catString.Equals("All")) ? "@category!='Future'" : "@category='" + catString + "'";
+				catString = (catString.Equals("All")) ? "@category!='Future'" : "@category=" + global::SharpSwordPC.Move.XPathLiteral(catString);
 			}
 			return catString;
 		}

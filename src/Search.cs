@@ -222,6 +222,8 @@ namespace SharpSwordPC
     }
 
     private void btnSearch_Click(object sender, System.EventArgs e) {
+      // Off while the search pumps messages, so a second click cannot start a search inside this one.
+      btnSearch.Enabled = false;
       lbResults.Items.Clear();
       cancel = false;
       int start = cmbStart.SelectedIndex;
@@ -315,6 +317,7 @@ namespace SharpSwordPC
           lbSearch.Text = "Search complete.";
         }
       }
+      btnSearch.Enabled = true;
     }
 
     private bool CheckForCancel() {

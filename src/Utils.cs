@@ -73,7 +73,7 @@ namespace SharpSwordPC
 					catString = cmbCategory.SelectedItem.ToString();
 					// The result is a predicate fragment meant to go after an existing condition
 					// inside [...]. "All" means no category filter, so it gives an empty string.
-					catString = catString.Equals("All") ? "" : @" and @category='" + catString + @"'";
+					catString = catString.Equals("All") ? "" : " and @category=" + Move.XPathLiteral(catString);
 				}
 			}
 			return catString;
@@ -106,7 +106,7 @@ namespace SharpSwordPC
 			ArrayList cats = new ArrayList();
 			
 			// Select all the categories from verselist. Current ones.
-			XmlNodeList nodes = versesDoc.SelectNodes("//Category[@future='False']");
+			XmlNodeList nodes = versesDoc == null ? null : versesDoc.SelectNodes("//Category[@future='False']");
 			int i = 0;
 
 			// "All" takes slot 0, so the default category's index is shifted by one to match the

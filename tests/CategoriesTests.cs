@@ -34,6 +34,33 @@ public class CategoriesTests
 	}
 
 	[Fact]
+	public void ACategoryWithAnApostropheFiltersReviewExercisesAndManageVerses()
+	{
+		XmlDocument doc = Doc("<Category name='General' default='True' future='False'/><Category name=\"Paul's\" default='False' future='False'/>", "");
+		Ui.Add(doc, "Paul's", "Romans 8:28");
+		Ui.Add(doc, "General", "John 3:16");
+
+		MainWin main = new MainWin(doc);
+		Ui.Get<ComboBox>(main, "cmbCategory").SelectedItem = "Paul's";
+		string review = null;
+		Ui.WhenShown(f => review = Ui.Join(Ui.Get<Panel>(f, "p1").Controls));
+		Ui.Click(main, "btnPeriod_Click", Ui.Get<Button>(main, "btnPeriod0"));
+		Assert.Equal("Romans 8:28", review);
+
+		ExcerciseList list = new ExcerciseList(doc);
+		ComboBox category = Ui.Get<ComboBox>(list, "cmbCategory");
+		category.SelectedItem = "Paul's";
+		Assert.Equal("Romans 8:28", Ui.Join(Ui.Get<ListBox>(list, "lbVerses").Items));
+		ExMatchReference match = new ExMatchReference(doc, 0, category, Ui.Get<ComboBox>(list, "cmbPeriod"));
+		Assert.Equal("Romans 8:28", Ui.Get<XmlNode>(match, "node").Attributes["reference"].Value);
+		Assert.Single(Ui.Get<System.Collections.ArrayList>(new ExLearnReference(doc, 0, category, Ui.Get<ComboBox>(list, "cmbPeriod")), "verses"));
+
+		Move move = new Move(doc);
+		Ui.Get<ComboBox>(move, "cmbCurntCat").SelectedItem = "Paul's";
+		Assert.Equal("Romans 8:28", Ui.Join(move.lbList.Items));
+	}
+
+	[Fact]
 	public void AddSetDefaultAndRemoveAUsedCategoryWithItsVerses()
 	{
 		XmlDocument doc = Ui.Start();

@@ -40,6 +40,68 @@ public class ExercisesTests
 	}
 
 	[Fact]
+	public void AWordInBracketsIsAskedForByItsFirstLetter()
+	{
+		XmlDocument doc = Ui.Start();
+		Ui.Add(doc, "General", "1 John 2:23");
+		ExFirstLetter f = new ExFirstLetter(doc.SelectSingleNode("//Verse"), (int)Common.DIFFICULTY.INSANE, false);
+		Assert.Equal("WdtStshntFbhtatShtFa", Ui.Join(Ui.Get<System.Collections.ArrayList>(f, "letterlist")).Replace(",", ""));
+	}
+
+	/// <summary>The gaps between neighbouring labels on one line.</summary>
+	static string Gaps(Form f)
+	{
+		string s = "";
+		Control prev = null;
+		foreach (Control c in Ui.Get<Panel>(f, "p").Controls)
+		{
+			if (prev != null && prev.Top == c.Top)
+				s += (c.Left - prev.Right) + ",";
+			prev = c;
+		}
+		return s;
+	}
+
+	[Fact]
+	public void WordsOnALineStayTwoPixelsApartWhateverTheSpacingSetting()
+	{
+		XmlDocument doc = Ui.Start();
+		Ui.Add(doc, "General", "John 3:16");
+		XmlNode verse = doc.SelectSingleNode("//Verse");
+		foreach (int textX in new int[] { -5, 10 })
+		{
+			Settings.config["textX"] = textX;
+			Assert.Matches("^(2,)+$", Gaps(new ExFirstLetter(verse, 0, false)));
+			Assert.Matches("^(2,)+$", Gaps(new ExWordOrder(verse, 0, false)));
+		}
+	}
+
+	[Fact]
+	public void ExercisesOpenWithNoCategoryChosenOrNoVerseLeft()
+	{
+		XmlDocument doc = Ui.Start();
+		Ui.Add(doc, "General", "John 11:35");
+		ExcerciseList list = new ExcerciseList(doc);
+		ComboBox category = Ui.Get<ComboBox>(list, "cmbCategory"), period = Ui.Get<ComboBox>(list, "cmbPeriod");
+		// A category typed into the box leaves none selected.
+		category.SelectedIndex = -1;
+		period.SelectedIndex = 1;
+		Assert.Equal("John 11:35", Ui.Join(Ui.Get<ListBox>(list, "lbVerses").Items));
+		Assert.Equal("John 11:35", Ui.Get<XmlNode>(new ExMatchReference(doc, 0, category, period), "node").Attributes["reference"].Value);
+		Assert.Equal("John 11:35", Ui.Get<TextBox>(new ExMatchVerse(doc, 0, category, period), "tbReference").Text);
+		Assert.Single(Ui.Get<System.Collections.ArrayList>(new ExLearnReference(doc, 0, category, period), "verses"));
+
+		// Medium leaves out New verses, so nothing is left to ask.
+		Assert.Null(Ui.Get<XmlNode>(new ExMatchReference(doc, 1, category, period), "node"));
+		ExMatchVerse verse = new ExMatchVerse(doc, 1, category, period);
+		Ui.Click(verse, "btn1_Click");
+		Assert.Equal(Color.Red, Ui.Get<Label>(verse, "lbAnswer").BackColor);
+		ExLearnReference learn = new ExLearnReference(doc, 1, category, period);
+		Ui.Click(learn, "btnClose_Click");
+		Assert.Equal("Begin", Ui.Get<Button>(learn, "btnClose").Text);
+	}
+
+	[Fact]
 	public void WordOrderTakesTheHiddenWordsInReadingOrder()
 	{
 		XmlDocument doc = Ui.Start();

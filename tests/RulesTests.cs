@@ -61,14 +61,18 @@ public class RulesTests
 		Assert.False(cw.Read("/Settings/A", ref value));
 
 		cw.Write("/Settings/A", "1");
-		// A missing path is made below the document element, so it is given relative to it.
+		// A missing path is made below the deepest step that exists, given whole or relative to the
+		// document element.
 		cw.Write("B/C", "2");
+		cw.Write("/Settings/B/E", "4");
 		cw.Write("/Settings/A", "3");
 		Assert.True(cw.Read("/Settings/A", ref value));
 		Assert.Equal("3", value);
 		Assert.True(cw.Read("/Settings/B/C", ref value));
 		Assert.Equal("2", value);
+		Assert.True(cw.Read("/Settings/B/E", ref value));
+		Assert.Equal("4", value);
 		Assert.False(cw.Read("/Settings/D", ref value));
-		Assert.Equal("2", value);
+		Assert.Equal("4", value);
 	}
 }

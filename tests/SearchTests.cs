@@ -21,4 +21,21 @@ public class SearchTests
 		Assert.Empty(win.lbResults.Items);
 		Assert.Equal("Text not found.", Ui.Get<Label>(win, "lbSearch").Text);
 	}
+
+	[Fact]
+	public void ASecondClickDuringASearchStartsNoSearchInsideIt()
+	{
+		Ui.Start();
+		Search win = new Search();
+		win.Show();
+		Ui.Get<ComboBox>(win, "cmbQuickPick").SelectedItem = "Gospels";
+		Ui.Get<TextBox>(win, "tbQuery").Text = "jesus wept";
+		Button search = Ui.Get<Button>(win, "btnSearch");
+		// Runs while the search pumps messages.
+		win.BeginInvoke(new MethodInvoker(search.PerformClick));
+		search.PerformClick();
+		Assert.Equal("John 11:35 Jesus wept.", Ui.Join(win.lbResults.Items));
+		Assert.True(search.Enabled);
+		win.Close();
+	}
 }
