@@ -48,12 +48,12 @@ public class CategoriesTests
 		Assert.Equal("Romans 8:28", review);
 
 		ExcerciseList list = new ExcerciseList(doc);
-		ComboBox category = Ui.Get<ComboBox>(list, "cmbCategory");
+		ComboBox category = Ui.Get<ComboBox>(list, "cmbCategory"), period = Ui.Get<ComboBox>(list, "cmbPeriod");
 		category.SelectedItem = "Paul's";
 		Assert.Equal("Romans 8:28", Ui.Join(Ui.Get<ListBox>(list, "lbVerses").Items));
-		ExMatchReference match = new ExMatchReference(doc, 0, category, Ui.Get<ComboBox>(list, "cmbPeriod"));
+		ExMatchReference match = new ExMatchReference(doc, 0, category, period);
 		Assert.Equal("Romans 8:28", Ui.Get<XmlNode>(match, "node").Attributes["reference"].Value);
-		Assert.Single(Ui.Get<System.Collections.ArrayList>(new ExLearnReference(doc, 0, category, Ui.Get<ComboBox>(list, "cmbPeriod")), "verses"));
+		Assert.Single(Ui.Get<System.Collections.ArrayList>(new ExLearnReference(doc, 0, category, period), "verses"));
 
 		Move move = new Move(doc);
 		Ui.Get<ComboBox>(move, "cmbCurntCat").SelectedItem = "Paul's";
