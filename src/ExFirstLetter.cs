@@ -403,6 +403,10 @@ namespace SharpSwordPC
 			if( disposing && (components != null)) {
 				components.Dispose();
 			}
+			if( disposing ) {
+				grfx.Dispose();
+				font.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 		

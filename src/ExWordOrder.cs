@@ -38,6 +38,8 @@ namespace SharpSwordPC
 				if (components != null) {
 					components.Dispose();
 				}
+				grfx.Dispose();
+				font.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -754,7 +754,7 @@ namespace SharpSwordPC
 			int selected;
 			int cnt = 0;
 
-			selected = lbVerses.Items.Count == 0 ? 0 : lbVerses.SelectedIndex;
+			selected = cmbCategory.Items.Count == 0 ? 0 : cmbCategory.SelectedIndex;
 			cmbCategory.Items.Clear();
 			ArrayList cats = Utils.BuildCategoryList(versesDoc, true, ref cnt);
 			if (cats.Count == 0) return;

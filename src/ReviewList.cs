@@ -213,11 +213,12 @@ namespace SharpSwordPC
 
 		/// <summary>
 		/// Strips the appended first word by cutting at the last space. For example, "John 3:16
-		/// For" gives "John 3:16".
+		/// For" gives "John 3:16". Text that is already a verse's reference, because no first word
+		/// was found, is kept whole.
 		/// </summary>
 		private string GetBtnRef(string btnText)
 		{
-			if (!this.showFirstWord)
+			if (!this.showFirstWord || this.FindVerse(btnText) != null)
 				return btnText;
 			else
 				return btnText.Substring(0, btnText.LastIndexOf(' '));

@@ -289,7 +289,8 @@ namespace SharpSwordPC
               // Example: a 10-char prefix and a 4-char query leave 36, so up to 17 chars on each
               // side. A match at index 5 keeps only those 5 on the left, and fewer than 18
               // trailing chars are kept whole.
-              int charsLeftRight = charsAccountFor - outString.Length - foundLen;
+              // At least 2, so that a long query is still shown from its first char.
+              int charsLeftRight = Math.Max( 2, charsAccountFor - outString.Length - foundLen );
               int leftCharsToUse = charsLeftRight / 2;
               int rightCharsToUse = charsLeftRight / 2;
               leftCharsToUse = (index > leftCharsToUse) ? (leftCharsToUse - 1) : index;
