@@ -191,8 +191,9 @@ namespace SharpSwordPC
 					first = "";
 				buttons[i] = new Button();
 				buttons[i].Text = node.Attributes["reference"].Value + first;
-				// Text is capped at 25 characters. The capped text is also the key into verses.
-				int end = (buttons[i].Text.Length >= 25) ? 25:buttons[i].Text.Length;
+				// Text is capped at 25 characters, but a longer reference is kept whole so that
+				// GetBtnRef can find its verse. The capped text is also the key into verses.
+				int end = Math.Min(buttons[i].Text.Length, Math.Max(25, node.Attributes["reference"].Value.Length));
 				buttons[i].Text = buttons[i].Text.Substring(0, end);
 				buttons[i].Width = width;
 				buttons[i].Height = height;
