@@ -111,7 +111,7 @@ namespace SharpSwordPC
         /// <summary>
         /// View tab control type chooser.
         /// </summary>
-        private System.Windows.Forms.ComboBox cbControlType;
+        private System.Windows.Forms.ComboBox cmbControlType;
 
         /// <summary>
         /// View picker button.
@@ -247,7 +247,7 @@ namespace SharpSwordPC
             this.cmbPeriods = new System.Windows.Forms.ComboBox();
             this.View = new System.Windows.Forms.TabPage();
             this.label4 = new System.Windows.Forms.Label();
-            this.cbControlType = new System.Windows.Forms.ComboBox();
+            this.cmbControlType = new System.Windows.Forms.ComboBox();
             this.pColor = new System.Windows.Forms.Panel();
             this.button1 = new System.Windows.Forms.Button();
             this.button0 = new System.Windows.Forms.Button();
@@ -467,7 +467,7 @@ namespace SharpSwordPC
             // View
             // 
             this.View.Controls.Add(this.label4);
-            this.View.Controls.Add(this.cbControlType);
+            this.View.Controls.Add(this.cmbControlType);
             this.View.Controls.Add(this.pColor);
             this.View.Controls.Add(this.btnPicker);
             this.View.Controls.Add(this.btnReset);
@@ -486,17 +486,17 @@ namespace SharpSwordPC
             this.label4.Text = "Pt. Size:";
             this.label4.TextAlign = ContentAlignment.TopRight;
             // 
-            // cbControlType
+            // cmbControlType
             // 
-            this.cbControlType.Items.Add("Review Background");
-            this.cbControlType.Items.Add("Review Text");
-            this.cbControlType.Items.Add("Controls Background");
-            this.cbControlType.Items.Add("Controls Text");
-            this.cbControlType.Items.Add("App Facing");
-            this.cbControlType.Location = new System.Drawing.Point(7, 146);
-            this.cbControlType.Name = "cbControlType";
-            this.cbControlType.Size = new System.Drawing.Size(226, 22);
-            this.cbControlType.TabIndex = 15;
+            this.cmbControlType.Items.Add("Review Background");
+            this.cmbControlType.Items.Add("Review Text");
+            this.cmbControlType.Items.Add("Controls Background");
+            this.cmbControlType.Items.Add("Controls Text");
+            this.cmbControlType.Items.Add("App Facing");
+            this.cmbControlType.Location = new System.Drawing.Point(7, 146);
+            this.cmbControlType.Name = "cmbControlType";
+            this.cmbControlType.Size = new System.Drawing.Size(226, 22);
+            this.cmbControlType.TabIndex = 15;
             // 
             // pColor
             // 
@@ -558,7 +558,7 @@ namespace SharpSwordPC
             this.cmbFontSize.Name = "cmbFontSize";
             this.cmbFontSize.Size = new System.Drawing.Size(54, 22);
             this.cmbFontSize.TabIndex = 9;
-            this.cmbFontSize.SelectedIndexChanged += new System.EventHandler(this.cbFontSize_SelectedIndexChanged);
+            this.cmbFontSize.SelectedIndexChanged += new System.EventHandler(this.cmbFontSize_SelectedIndexChanged);
             // 
             // tbSample
             // 

@@ -57,7 +57,7 @@ namespace SharpSwordPC
             this.cbPeriodDefault.Checked = Settings.GetBool("periodDefault");
             // Index 0 matches case 0 in btnPicker_Click, so a colour can be picked before the user
             // chooses a target.
-            this.cbControlType.SelectedIndex = 0;
+            this.cmbControlType.SelectedIndex = 0;
 
             // set custom colors
             XmlDocument doc = new XmlDocument();
@@ -119,7 +119,7 @@ namespace SharpSwordPC
             this.button1.ForeColor = Color.Black;
             this.pColor.BackColor = Color.White;
             // The font is found by its text so the reset still works if the list of sizes changes;
-            // selecting it also runs cbFontSize_SelectedIndexChanged.
+            // selecting it also runs cmbFontSize_SelectedIndexChanged.
             for (int i = 0; i < this.cmbFontSize.Items.Count; i++)
             {
                 if (this.cmbFontSize.Items[i].Equals("13"))
@@ -252,10 +252,10 @@ namespace SharpSwordPC
         /// <param name="e">Event data (ignored).</param>
         private void btnPicker_Click(object sender, System.EventArgs e)
         {
-            // The cases follow the order of items in cbControlType: review background, review
+            // The cases follow the order of items in cmbControlType: review background, review
             // text, controls background, controls text, app facing. Adding or reordering items
             // means changing these cases too.
-            switch (this.cbControlType.SelectedIndex)
+            switch (this.cmbControlType.SelectedIndex)
             {
                 case 0:
                     this.tbSample.BackColor = (Color)ColorPicker.ColorPicker.getcolor();
@@ -293,7 +293,7 @@ namespace SharpSwordPC
         /// </summary>
         /// <param name="sender">Object calling event (cmbFontSize).</param>
         /// <param name="e">Event data (ignored).</param>
-        private void cbFontSize_SelectedIndexChanged(object sender, System.EventArgs e)
+        private void cmbFontSize_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             // Convert.ToInt16 needs the selected item to be numeric text; every item in
             // cmbFontSize is.

@@ -21,7 +21,7 @@ public class SettingsTests
 			Ui.Get<ComboBox>(f, "cmbFontSize").SelectedItem = "8";
 			Ui.Click(f, "btnReset_Click");
 			// The colour dialog is closed unchanged, so it gives black.
-			Ui.Get<ComboBox>(f, "cbControlType").SelectedIndex = 4;
+			Ui.Get<ComboBox>(f, "cmbControlType").SelectedIndex = 4;
 			Ui.WhenShown(dialog => { });
 			Ui.Click(f, "btnPicker_Click");
 		});
