@@ -76,16 +76,16 @@ namespace SharpSwordPC
 			OrganizeLetters(Settings.GetBool("qwerty"));
 			switch(difficulty)
 			{
-				case 0:
+				case (int) Common.DIFFICULTY.EASY:
 					pct = 0.4;
 					break;
-				case 1:
+				case (int) Common.DIFFICULTY.MEDIUM:
 					pct = 0.7;
 					break;
-				case 2:
+				case (int) Common.DIFFICULTY.HARD:
 					pct = 0.85;
 					break;
-				case 3:
+				case (int) Common.DIFFICULTY.INSANE:
 					pct = 1;
 					break;
 			}

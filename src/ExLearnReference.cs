@@ -184,18 +184,18 @@ namespace SharpSwordPC
 			string add = "";
 			switch (difficulty)
 			{
-				case 0: //easy
+				case (int) Common.DIFFICULTY.EASY:
 					add = catString.Equals("") ? "@future='False'" : "@future='False' and ";
 					xpath = "//Verse[" + add + catString + pqlString + "]";
 					break;
-				case 1: //normal
+				case (int) Common.DIFFICULTY.MEDIUM:
 					add = catString.Equals("") ? "@future='False'" : "@future='False' and ";
 					xpath = "//Verse[" + add + catString + " and @period !='0']";
 					break;
-				case 2: //hard
+				case (int) Common.DIFFICULTY.HARD:
 					xpath = "//Verse[@future='False']";
 					break;
-				case 3: //all the way!
+				case (int) Common.DIFFICULTY.INSANE:
 					xpath = "//Verse";
 					break;
 				default:
@@ -209,7 +209,7 @@ namespace SharpSwordPC
 				foreach (XmlNode verseNode in verseNodes)
 				{	
 					if (futureCats.Contains(verseNode.Attributes["category"].Value) &&
-						difficulty != 3) continue;
+						difficulty != (int) Common.DIFFICULTY.INSANE) continue;
 
 					verses.Add(verseNode);
 				}

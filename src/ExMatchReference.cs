@@ -148,18 +148,18 @@ namespace SharpSwordPC
 			string add = "";
 			switch (difficulty)
 			{
-				case 0: //easy
+				case (int) Common.DIFFICULTY.EASY:
 					add = catString.Equals("") ? "@future='False'" : "@future='False' and ";
 					xPath = "//Verse[" + add + catString + pqlString + "]";
 					break;
-				case 1: //normal
+				case (int) Common.DIFFICULTY.MEDIUM:
 					add = catString.Equals("") ? "@future='False'" : "@future='False' and ";
 					xPath = "//Verse[" + add + catString + " and @period !='0']";
 					break;
-				case 2: //hard
+				case (int) Common.DIFFICULTY.HARD:
 					xPath = "//Verse[@future='False']";
 					break;
-				case 3: //all the way!
+				case (int) Common.DIFFICULTY.INSANE:
 					xPath = "//Verse";
 					break;
 				default:
@@ -172,9 +172,9 @@ namespace SharpSwordPC
 			{
 				foreach (XmlNode verseNode in verseNodes)
 				{	
-					// Verses in future categories are skipped at every level except 3.
+					// Verses in future categories are skipped at every level but INSANE ("All the way!").
 					if (futureCats.Contains(verseNode.Attributes["category"].Value) &&
-						difficulty != 3) continue;
+						difficulty != (int) Common.DIFFICULTY.INSANE) continue;
 
 					references.Add(verseNode.Attributes["reference"].Value);
 				}

@@ -262,7 +262,7 @@ namespace SharpSwordPC
 
 			switch (difficulty) 
 			{
-				case 0:
+				case (int) Common.DIFFICULTY.EASY:
 				{
 					// The "and" is added only when a category condition follows it; the period
 					// condition brings its own.
@@ -270,18 +270,18 @@ namespace SharpSwordPC
 					query = "//Verse[" + searchFuture + cat + per + "]";
 					break;
 				}
-				case 1:
+				case (int) Common.DIFFICULTY.MEDIUM:
 				{
 					searchFuture = cat.Equals("") ? "@future='False'" : "@future='False' and ";
 					query = "//Verse[" + searchFuture + cat + " and @period !='0']";
 					break;
 				}
-				case 2:
+				case (int) Common.DIFFICULTY.HARD:
 				{
 					query = "//Verse[@future='False']";
 					break;
 				}
-				case 3:
+				case (int) Common.DIFFICULTY.INSANE:
 				{
 					query = "//Verse";
 					break;
@@ -294,9 +294,9 @@ namespace SharpSwordPC
 			{
 				foreach (XmlNode n in nl) 
 				{
-					// Difficulty 3 keeps verses from future categories; the other levels drop
+					// INSANE ("All the way!") keeps verses from future categories; the other levels drop
 					// them.
-					if (!futureCats.Contains(n.Attributes["category"].Value) || difficulty == 3)
+					if (!futureCats.Contains(n.Attributes["category"].Value) || difficulty == (int) Common.DIFFICULTY.INSANE)
 					{
 						verses.Add(n);
 						references.Add(n.Attributes["reference"].Value);	
