@@ -388,8 +388,8 @@ namespace SharpSwordPC
 			
 			xNode = GetSelectedReferenceNode();
 			// The stored period is an index into periods, not a period value. That is why
-			// cmbToPeriod has no "All" entry: its index i lines up with periods[i]. The readers at
-			// 412 and 433 rely on this mapping.
+			// cmbToPeriod has no "All" entry: its index i lines up with periods[i]. The readers in
+			// btnDate_Click and lbList_SelectedIndexChanged rely on this mapping.
 			xNode.Attributes["period"].Value = cmbToPeriod.SelectedIndex.ToString();
 			BuildVerseList();
 		}
@@ -436,8 +436,9 @@ namespace SharpSwordPC
 			BuildVerseList();
 		}
 		/// <summary>
-		/// The result matches the "yyyyMMdd" pattern parsed at 435. Day 5 of month 3 ends in
-		/// "0305". The year is not padded, so years below 1000 would give fewer than eight digits.
+		/// The result matches the "yyyyMMdd" pattern that lbList_SelectedIndexChanged parses. Day
+		/// 5 of month 3 ends in "0305". The year is not padded, so years below 1000 would give
+		/// fewer than eight digits.
 		/// </summary>
 		private string GetYYYYMMDD(DateTime aDate)
 		{
@@ -733,8 +734,8 @@ namespace SharpSwordPC
 			xNode = GetSelectedReferenceNode();
 			if (xNode == null) return;
 			// Click fires after the box has toggled, so Checked already holds the new state.
-			// Setting Checked in code at 683 does not raise Click, so showing a verse never writes
-			// back to it.
+			// Setting Checked in lbVerses_SelectedIndexChanged does not raise Click, so showing a
+			// verse never writes back to it.
 			xNode.Attributes["future"].Value = cbVerses.Checked.ToString();		
 		}
 
