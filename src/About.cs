@@ -36,9 +36,7 @@ namespace SharpSwordPC
 
 		private void SetColors()
 		{
-			Color buttonColor = Utils.GetColor("buttonColor");
 			Color buttonText = Utils.GetColor("buttonText");
-			Color controlColor = Utils.GetColor("controlColor");
 			Color facingColor = Utils.GetColor("facingColor");
 			// The text box takes the form's facing color, so it blends with the background. Its
 			// text uses the button text color.

@@ -85,10 +85,8 @@ namespace SharpSwordPC
 			foreach (Verse v in verses)
 			{
 				if (!v.Number.Equals("-"))
-					lastNum = System.Convert.ToInt16(v.Number.ToString());
+					lastNum = System.Convert.ToInt16(v.Number);
 
-				// Get the first line.
-				XmlNode dElement = bDoc.DocumentElement;
 				XmlNode n = bDoc.SelectSingleNode("/div/verse[@id='" + v.XMLReference + "']");
 				if (n != null)
 				{

@@ -89,8 +89,7 @@ namespace SharpSwordPC
 					pct = 1;
 					break;
 			}
-			string tmpTag = GetParagraphText(aNode);
-			InitParagraph(tmpTag);
+			InitParagraph(GetParagraphText(aNode));
 			p.Focus();
 
 			
@@ -232,14 +231,14 @@ namespace SharpSwordPC
 						
 						if(hidden[i])
 						{
-							tmpLabel.Text = regEx.Replace(words[i].ToString(), blankChar);
+							tmpLabel.Text = regEx.Replace(words[i], blankChar);
 						}
 						else
 						{
 							tmpLabel.Text = words[i];
 						}
 						
-						tmpLabel.Width = (int)Convert.ToInt16((GetStringWidth(words[i].ToString()) + spaceWidth + 2) * (1+letterSpaceX));
+						tmpLabel.Width = Convert.ToInt16((GetStringWidth(words[i]) + spaceWidth + 2) * (1+letterSpaceX));
 						if(tmpLabel.Text.Length >= 8)
 						{
 							tmpLabel.Width +=2;
@@ -377,8 +376,8 @@ namespace SharpSwordPC
 			foreach(System.Windows.Forms.LinkLabel control in this.pkeys.Controls)
 			{
 				tmpInt = Convert.ToInt16(htable[control.Text]);
-				control.Left = (int)Convert.ToInt16(letleft[tmpInt] * (1+xWidth));
-				control.Top = (int)Convert.ToInt16(lettop[tmpInt] * (1+yWidth));
+				control.Left = Convert.ToInt16(letleft[tmpInt] * (1+xWidth));
+				control.Top = Convert.ToInt16(lettop[tmpInt] * (1+yWidth));
 				mySize = this.grfx.MeasureString(control.Text, fnt);
 				control.Width = Convert.ToInt16(mySize.Width)+2;
 				control.BackColor = this.facingColor;

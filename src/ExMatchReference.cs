@@ -75,7 +75,7 @@ namespace SharpSwordPC
 			//add references
 			for (int i = 0; i < references.Count; i++)
 			{
-				lbReference.Items.Add((string)references[i]);
+				lbReference.Items.Add(references[i]);
 			}
 			lbReference.SelectedIndex = 0;
 

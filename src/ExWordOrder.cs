@@ -136,8 +136,7 @@ namespace SharpSwordPC
           pct = 1;
           break;
       }
-      string paraText = GetParagraphText( aNode );
-      InitParagraph( paraText );
+      InitParagraph( GetParagraphText( aNode ) );
       p.Focus();
     }
     
@@ -223,13 +222,13 @@ namespace SharpSwordPC
           lb.Top = top;
           lb.Height = topIncTall;
           if( blankOuts[i] == true ) {
-            lb.Text = r.Replace(parts[i].ToString(), blankChar);
+            lb.Text = r.Replace(parts[i], blankChar);
           }
           else {
             lb.Text = parts[i];
           }
           // Measured on the real word, so a blank is as wide as the word that replaces it.
-          lb.Width = (int) Convert.ToInt16( ((GetStringWidth( parts[i] ) + spaceWidth + 2) * (1+xScale)) );
+          lb.Width = Convert.ToInt16( ((GetStringWidth( parts[i] ) + spaceWidth + 2) * (1+xScale)) );
           if( lb.Text.Length >= 8 && blankOuts[i] != true ) {
             lb.Width += 2;
           }
@@ -269,7 +268,7 @@ namespace SharpSwordPC
     }
 
     private double GetStringHeight( string text ) {
-      return (double) grfx.MeasureString( text, font ).Height;
+      return grfx.MeasureString( text, font ).Height;
     }
 
     private void lbWords_SelectedIndexChanged(object sender, System.EventArgs e) {

@@ -73,8 +73,6 @@ namespace SharpSwordPC
 
 		private void InitCategoryCmbs()
 		{
-			ArrayList futureCats = Utils.GetCategoryList(versesDoc, false);
-
 			//get category list
 			cmbCategory.Items.Clear();
 			Utils.InitCmbCategory(versesDoc, ref cmbCategory, true);			

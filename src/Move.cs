@@ -442,10 +442,9 @@ namespace SharpSwordPC
 		/// </summary>
 		private string GetYYYYMMDD(DateTime aDate)
 		{
-			int r;
 			string sDay, sMonth, sYear;
-			r = aDate.Day; sDay = r.ToString().PadLeft(2, '0');
-			r = aDate.Month; sMonth = r.ToString().PadLeft(2, '0');
+			sDay = aDate.Day.ToString().PadLeft(2, '0');
+			sMonth = aDate.Month.ToString().PadLeft(2, '0');
 			sYear = aDate.Year.ToString();
 			return sYear + sMonth + sDay;
 		}
@@ -458,7 +457,7 @@ namespace SharpSwordPC
 			tbCategory.Text = xNode.Attributes["category"].Value;
 			int period = Convert.ToInt16(xNode.Attributes["period"].Value);
             tbPeriod.Text = periodNames[periods[period]];
-			string yyyymmdd = (xNode.Attributes["date"].Value);
+			string yyyymmdd = xNode.Attributes["date"].Value;
 			tbDate.Text = System.DateTime.ParseExact(yyyymmdd, "yyyyMMdd", CultureInfo.CurrentCulture).ToShortDateString();
 			tbCaption.Text = xNode.InnerText;
 
@@ -476,7 +475,7 @@ namespace SharpSwordPC
 			ArrayList matches = Utils.RegexMatch(xNode.InnerText, "^[0-9]");
 			// Verse text that starts with a digit is taken as already numbered, so each click
 			// switches numbering the other way.
-			en = matches.Count > 0 ? false : true;
+			en = matches.Count == 0;
 
 			string book = xNode.Attributes["xmlBook"].Value;
 			string reference = xNode.Attributes["reference"].Value;

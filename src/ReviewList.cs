@@ -169,7 +169,7 @@ namespace SharpSwordPC
 			// Each button takes 39 px plus a 1 px gap. Six buttons fill the 240 px panel, so with
 			// more than six, 14 px is left for the vertical scroll bar.
 			int width = (tmpVerses.Count > 6) ? this.p1.Width - 14 : this.p1.Width;
-			int height = (tmpVerses.Count < 6) ? 39 : 39;
+			int height = 39;
 			int top = 0;
 			// Skips leading digits and spaces, then takes the next word if a space follows it. For
 			// example, "16 For God" gives "For".
@@ -183,12 +183,9 @@ namespace SharpSwordPC
 					System.Text.RegularExpressions.Match m = r.Match(node.InnerText);
 					if (m.Success)
 					{
-						System.Text.RegularExpressions.GroupCollection g = m.Groups;
-						first = " " + g[1].Value;
+						first = " " + m.Groups[1].Value;
 					}
 				}
-				else
-					first = "";
 				buttons[i] = new Button();
 				buttons[i].Text = node.Attributes["reference"].Value + first;
 				// Text is capped at 25 characters, but a longer reference is kept whole so that
@@ -416,7 +413,7 @@ namespace SharpSwordPC
 		private string GetYYYYMMDD(DateTime aDate)
 		{
 			string day = aDate.Day.ToString();
-			string month = (aDate.Month).ToString();
+			string month = aDate.Month.ToString();
 			string year = aDate.Year.ToString();
 			day = day.PadLeft(2, '0');
 			month = month.PadLeft(2, '0');

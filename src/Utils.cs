@@ -296,7 +296,6 @@ namespace SharpSwordPC
 
 			if (m.Success)
 			{
-				GroupCollection gc = m.Groups;
 				foreach (Group g in m.Groups)
 				{
 					ret.Add(g.Value);
