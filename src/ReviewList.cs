@@ -11,7 +11,7 @@ namespace SharpSwordPC
 	/// </summary>
 	public class ReviewList : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Panel p1;
+		private System.Windows.Forms.Panel pVerses;
 		private System.Windows.Forms.Button btnClose;
 		/// <summary>
 		/// Required designer variable.
@@ -54,16 +54,16 @@ namespace SharpSwordPC
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.p1 = new System.Windows.Forms.Panel();
+			this.pVerses = new System.Windows.Forms.Panel();
 			this.btnClose = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			//
-			// p1
+			// pVerses
 			//
-			this.p1.AutoScroll = true;
-			this.p1.Location = new System.Drawing.Point(3, 3);
-			this.p1.Name = "p1";
-			this.p1.Size = new System.Drawing.Size(234, 240);
+			this.pVerses.AutoScroll = true;
+			this.pVerses.Location = new System.Drawing.Point(3, 3);
+			this.pVerses.Name = "pVerses";
+			this.pVerses.Size = new System.Drawing.Size(234, 240);
 			//
 			// btnClose
 			//
@@ -82,7 +82,7 @@ namespace SharpSwordPC
 			this.AutoScroll = true;
 			this.ClientSize = new System.Drawing.Size(240, 294);
 			this.Controls.Add(this.btnClose);
-			this.Controls.Add(this.p1);
+			this.Controls.Add(this.pVerses);
 			this.Name = "ReviewList";
 			this.Text = "Review List";
 			this.ResumeLayout(false);
@@ -125,7 +125,7 @@ namespace SharpSwordPC
 		private void BuildVerseButtons()
 		{
 			// delete previous buttons, if any
-			this.p1.Controls.Clear();
+			this.pVerses.Controls.Clear();
 
 			// find the date to use in the query
 			string selDate = this.GetYYYYMMDD(DateTime.Today.AddDays(-this.periodSpans[this.periods[this.period]]));
@@ -168,7 +168,7 @@ namespace SharpSwordPC
 			Button[] buttons = new Button[tmpVerses.Count];
 			// Each button takes 39 px plus a 1 px gap. Six buttons fill the 240 px panel, so with
 			// more than six, 14 px is left for the vertical scroll bar.
-			int width = (tmpVerses.Count > 6) ? this.p1.Width - 14 : this.p1.Width;
+			int width = (tmpVerses.Count > 6) ? this.pVerses.Width - 14 : this.pVerses.Width;
 			int height = 39;
 			int top = 0;
 			// Skips leading digits and spaces, then takes the next word if a space follows it. For
@@ -201,7 +201,7 @@ namespace SharpSwordPC
 				buttons[i].BackColor = this.buttonColor;
 				buttons[i].Click += new System.EventHandler(this.btnVerse_Click);
 				this.AddContextMenu(ref buttons[i]);
-				this.p1.Controls.Add(buttons[i]);
+				this.pVerses.Controls.Add(buttons[i]);
 				top += height + 1;
 
 				// now add an entry to the verses hashtable
@@ -246,50 +246,50 @@ namespace SharpSwordPC
 			ContextMenu m = new ContextMenu();
 
 			// Create a menu item.
-			MenuItem menuItemC = new MenuItem();
-			menuItemC.Text = "Move To Top";
-			m.MenuItems.Add(menuItemC);
-			menuItemC.Click += new System.EventHandler(this.miMoveToTop_Click);
+			MenuItem miMoveToTop = new MenuItem();
+			miMoveToTop.Text = "Move To Top";
+			m.MenuItems.Add(miMoveToTop);
+			miMoveToTop.Click += new System.EventHandler(this.miMoveToTop_Click);
 
 			// Create a menu item.
-			MenuItem menuItemI = new MenuItem();
-			menuItemI.Text = "-";
-			m.MenuItems.Add(menuItemI);
+			MenuItem miSeparator = new MenuItem();
+			miSeparator.Text = "-";
+			m.MenuItems.Add(miSeparator);
 
 			// Create a menu item.
 			if (this.period != 0)
 			{
-				MenuItem menuItemA = new MenuItem();
-				menuItemA.Text = "Change Period: " + this.periodNames[this.periods[0]];
-				m.MenuItems.Add(menuItemA);
-				menuItemA.Click += new System.EventHandler(this.miMoveToPeriod0_Click);
+				MenuItem miPeriod0 = new MenuItem();
+				miPeriod0.Text = "Change Period: " + this.periodNames[this.periods[0]];
+				m.MenuItems.Add(miPeriod0);
+				miPeriod0.Click += new System.EventHandler(this.miMoveToPeriod0_Click);
 			}
 
 			// Create a menu item.
 			if (this.period != 1)
 			{
-				MenuItem menuItemB = new MenuItem();
-				menuItemB.Text = "Change Period: " + this.periodNames[this.periods[1]];
-				m.MenuItems.Add(menuItemB);
-				menuItemB.Click += new System.EventHandler(this.miMoveToPeriod1_Click);
+				MenuItem miPeriod1 = new MenuItem();
+				miPeriod1.Text = "Change Period: " + this.periodNames[this.periods[1]];
+				m.MenuItems.Add(miPeriod1);
+				miPeriod1.Click += new System.EventHandler(this.miMoveToPeriod1_Click);
 			}
 
 			// Create a menu item.
 			if (this.period != 2)
 			{
-				MenuItem menuItemD = new MenuItem();
-				menuItemD.Text = "Change Period: " + this.periodNames[this.periods[2]];
-				m.MenuItems.Add(menuItemD);
-				menuItemD.Click += new System.EventHandler(this.miMoveToPeriod2_Click);
+				MenuItem miPeriod2 = new MenuItem();
+				miPeriod2.Text = "Change Period: " + this.periodNames[this.periods[2]];
+				m.MenuItems.Add(miPeriod2);
+				miPeriod2.Click += new System.EventHandler(this.miMoveToPeriod2_Click);
 			}
 
 			// Create a menu item.
 			if (this.period != 3)
 			{
-				MenuItem menuItemE = new MenuItem();
-				menuItemE.Text = "Change Period: " + this.periodNames[this.periods[3]];
-				m.MenuItems.Add(menuItemE);
-				menuItemE.Click += new System.EventHandler(this.miMoveToPeriod3_Click);
+				MenuItem miPeriod3 = new MenuItem();
+				miPeriod3.Text = "Change Period: " + this.periodNames[this.periods[3]];
+				m.MenuItems.Add(miPeriod3);
+				miPeriod3.Click += new System.EventHandler(this.miMoveToPeriod3_Click);
 			}
 
 			// attach the menu to the button
@@ -421,8 +421,8 @@ namespace SharpSwordPC
 		}
 
 		/// <summary>
-		/// Must run after InitializeComponent because btnClose and p1 must exist. The button colors
-		/// are kept for buttons built later.
+		/// Must run after InitializeComponent because btnClose and pVerses must exist. The button
+		/// colors are kept for buttons built later.
 		/// </summary>
 		private void SetColors()
 		{
@@ -431,7 +431,7 @@ namespace SharpSwordPC
 			this.btnClose.ForeColor = this.buttonText;
 			this.btnClose.BackColor = this.buttonColor;
 			this.BackColor = Utils.GetColor("facingColor");
-			this.p1.BackColor = this.BackColor;
+			this.pVerses.BackColor = this.BackColor;
 		}
 	}
 }

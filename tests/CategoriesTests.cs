@@ -43,7 +43,7 @@ public class CategoriesTests
 		MainWin main = new MainWin(doc);
 		Ui.Get<ComboBox>(main, "cmbCategory").SelectedItem = "Paul's";
 		string review = null;
-		Ui.WhenShown(f => review = Ui.Join(Ui.Get<Panel>(f, "p1").Controls));
+		Ui.WhenShown(f => review = Ui.Join(Ui.Get<Panel>(f, "pVerses").Controls));
 		Ui.Click(main, "btnPeriod_Click", Ui.Get<Button>(main, "btnPeriod0"));
 		Assert.Equal("Romans 8:28", review);
 

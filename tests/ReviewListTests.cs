@@ -7,7 +7,7 @@ public class ReviewListTests
 {
 	static string Buttons(ReviewList list)
 	{
-		return Ui.Join(Ui.Get<Panel>(list, "p1").Controls);
+		return Ui.Join(Ui.Get<Panel>(list, "pVerses").Controls);
 	}
 
 	[Fact]
@@ -37,17 +37,17 @@ public class ReviewListTests
 		XmlDocument doc = Ui.Start();
 		Ui.Add(doc, "General", "John 3:16", "John 11:35", "Romans 8:28");
 		ReviewList list = new ReviewList(doc, 0, "");
-		Panel p1 = Ui.Get<Panel>(list, "p1");
-		Menu((Button)p1.Controls[2], "Move To Top");
+		Panel pVerses = Ui.Get<Panel>(list, "pVerses");
+		Menu((Button)pVerses.Controls[2], "Move To Top");
 		Assert.Equal("Romans 8:28,John 3:16,John 11:35", Buttons(list));
 
-		Menu((Button)p1.Controls[2], "Change Period: Daily");
+		Menu((Button)pVerses.Controls[2], "Change Period: Daily");
 		Assert.Equal("1", doc.SelectSingleNode("//Verse[@reference='John 11:35']/@period").Value);
 		Assert.Equal("Romans 8:28,John 3:16", Buttons(list));
 
 		string shown = null;
 		Ui.WhenShown(f => { shown = Ui.Get<TextBox>(f, "tbVerse").Text; Ui.Click(f, "btnOK_Click"); });
-		Ui.Click(list, "btnVerse_Click", p1.Controls[0]);
+		Ui.Click(list, "btnVerse_Click", pVerses.Controls[0]);
 		Assert.StartsWith("And we know that all things", shown);
 		Assert.EndsWith("\r\nRomans 8:28", shown);
 		Assert.Equal(System.DateTime.Today.AddDays(1).ToString("yyyyMMdd"), doc.SelectSingleNode("//Verse[@reference='Romans 8:28']/@date").Value);

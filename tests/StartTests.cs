@@ -46,7 +46,7 @@ public class StartTests
 			+ "<Verse reference='John 1:1' xmlBook='John' category='General' period='1' date='20000101' future='False' includeNum='False'>In the beginning</Verse>";
 		MainWin main = new MainWin(doc);
 		string shown = null;
-		Ui.WhenShown(f => shown = Ui.Join(Ui.Get<Panel>(f, "p1").Controls));
+		Ui.WhenShown(f => shown = Ui.Join(Ui.Get<Panel>(f, "pVerses").Controls));
 		Ui.Click(main, "btnPeriod_Click", Ui.Get<Button>(main, "btnPeriod0"));
 		Assert.Equal("John 3:16", shown);
 	}
