@@ -38,7 +38,7 @@ namespace SharpSwordPC
 		private System.Windows.Forms.LinkLabel letP;
 		private System.Windows.Forms.LinkLabel letO;
 		private System.Windows.Forms.LinkLabel letN;
-		private System.Windows.Forms.Panel p;
+		private System.Windows.Forms.Panel pText;
 		private System.Windows.Forms.Panel pkeys;
 		private System.Windows.Forms.LinkLabel letZ;
 		private System.Windows.Forms.LinkLabel letY;
@@ -90,7 +90,7 @@ namespace SharpSwordPC
 					break;
 			}
 			InitParagraph(GetParagraphText(aNode));
-			p.Focus();
+			pText.Focus();
 
 			
 		}
@@ -114,14 +114,14 @@ namespace SharpSwordPC
 			
 			Bible bible = new Bible(Settings.GetString("biblePath"));
 			Settings.config["renumber"] = false;
-			string tmpTag = bible.GetVerses(ref passage, showVerseNums);
+			string paraText = bible.GetVerses(ref passage, showVerseNums);
 			Settings.config["renumber"] = false;
 			
-			return tmpTag;
+			return paraText;
 		}
 		
 		/// <summary>
-		/// Lays out one label per non-empty word in p, wrapping at maxX and at each "&lt;br&gt;"
+		/// Lays out one label per non-empty word in pText, wrapping at maxX and at each "&lt;br&gt;"
 		/// token. It also fills wordlist, letterlist and crossRef with the hidden words in reading
 		/// order.
 		/// </summary>
@@ -138,9 +138,9 @@ namespace SharpSwordPC
 			int spaceWidth;
 			char[] quoteChars;
 			int i;
-			int cnt;
+			int rnd;
 			Label tmpLabel;
-			int tmpInt;
+			int wordIndex;
 			int offset;
 			
 			double letterHeight =GetStringHeight("X")  +2;
@@ -152,7 +152,7 @@ namespace SharpSwordPC
 			double letterHeightH = (Settings.GetDouble("textH")/10);
 			int letHY = Convert.ToInt16(letterHeight * (1 + letterHeightH));
 			
-			int maxX = this.p.Width - 14;
+			int maxX = this.pText.Width - 14;
 			
 			// Drop a trailing newline first so it does not become a final "<br>" token.
 			regEx = new System.Text.RegularExpressions.Regex("\r\n$");
@@ -173,18 +173,18 @@ namespace SharpSwordPC
 				hidden[count] = false;
 			}
 			
-			cnt = 0;
+			rnd = 0;
 			// Picks distinct indices by redrawing until an unhidden one turns up. This ends
 			// because pct never exceeds 1. "<br>" and empty tokens can be drawn too, so fewer real
 			// words may end up hidden.
 			for(count=0;count<itemsToHide;count++)
 			{
-				cnt =rand.Next(words.Length);
-				while(hidden[cnt])
+				rnd =rand.Next(words.Length);
+				while(hidden[rnd])
 				{
-					cnt = rand.Next(words.Length);
+					rnd = rand.Next(words.Length);
 				}
-				hidden[cnt] = true;
+				hidden[rnd] = true;
 			}
 			wordlist = new ArrayList();
 			letterlist = new ArrayList();
@@ -195,7 +195,7 @@ namespace SharpSwordPC
 			// become "_", so punctuation stays visible.
 			regEx = spaces ? new System.Text.RegularExpressions.Regex(".") : new System.Text.RegularExpressions.Regex("[a-zA-Z']");
 			
-			tmpInt = 0;
+			wordIndex = 0;
 			quoteChars = new char[]{'@','.',',','!','(',')'};
 			for (i=0; i<words.Length; i++)
 			{
@@ -215,10 +215,10 @@ namespace SharpSwordPC
 							// by its first letter.
 							offset = System.Text.RegularExpressions.Regex.Match(words[i], "[a-zA-Z]").Index;
 							letterlist.Add(words[i].Substring(offset,1));
-							// Maps answer number to control index. tmpInt counts only labels
-							// actually added, so this holds only while p contains nothing but
+							// Maps answer number to control index. wordIndex counts only labels
+							// actually added, so this holds only while pText contains nothing but
 							// these labels in this order.
-							crossRef[letterlist.Count-1] = tmpInt;
+							crossRef[letterlist.Count-1] = wordIndex;
 						}
 						
 						tmpLabel = new Label();
@@ -261,8 +261,8 @@ namespace SharpSwordPC
 							tmpLabel.Top = y;
 							x = tmpLabel.Right+2;
 						}
-						this.p.Controls.Add(tmpLabel);
-						tmpInt++;
+						this.pText.Controls.Add(tmpLabel);
+						wordIndex++;
 					}
 				}
 			}
@@ -285,16 +285,16 @@ namespace SharpSwordPC
 		void letterBtn_Click(object sender, System.EventArgs e)
 		{
 			int index;
-			System.Windows.Forms.LinkLabel tmlab = (System.Windows.Forms.LinkLabel)sender;
+			System.Windows.Forms.LinkLabel letter = (System.Windows.Forms.LinkLabel)sender;
 			if(clickCount >= letterlist.Count)
 			{
 				return;
 			}
 
-			if(((string)letterlist[clickCount]).ToUpper().Equals(tmlab.Text))
+			if(((string)letterlist[clickCount]).ToUpper().Equals(letter.Text))
 			{
 				index = Convert.ToInt16(this.crossRef[clickCount]);
-				p.Controls[index].Text = wordlist[clickCount].ToString();
+				pText.Controls[index].Text = wordlist[clickCount].ToString();
 				clickCount++;
 				SetAnswer(true);
 			}
@@ -330,21 +330,21 @@ namespace SharpSwordPC
 		}
 		
 		/// <summary>
-		/// The position arrays are in alphabetical order, and htable maps each key's text to that
-		/// index. Offsets scale by setting/20, e.g. keysX 10 moves 46 to 69.
+		/// The position arrays are in alphabetical order, and letterIndex maps each key's text to
+		/// that index. Offsets scale by setting/20, e.g. keysX 10 moves 46 to 69.
 		/// </summary>
 		void OrganizeLetters(bool qwerty)
 		{
 			string[] letters;
 			int[] letleft;
 			int[] lettop;
-			Hashtable htable;
+			Hashtable letterIndex;
 			int i;
 			double xWidth;
 			double yWidth;
 			Font fnt;
 			SizeF mySize;
-			int tmpInt;
+			int index;
 
 			letters = new string[]{"A","B","C","D","E","F","G","H","I","J","K",
 								"L","M","N","O","P","Q","R","S","T","U","V","W",
@@ -364,20 +364,20 @@ namespace SharpSwordPC
 				lettop = new int[]{1,1,1,1,1,1,1,1,1,1,1,1,1,21,21,21,21,21,21,21,21,21,21,21,21,21};
 			}
 
-			htable = new Hashtable();
+			letterIndex = new Hashtable();
 
 			for(i=0;i<letleft.Length;i++)
 			{
-				htable.Add(letters[i],i);
+				letterIndex.Add(letters[i],i);
 			}
 			xWidth = (Settings.GetDouble("keysX")/20);
 			yWidth = (Settings.GetDouble("keysY")/20);
 			fnt = new Font(FontFamily.GenericSansSerif, 11, FontStyle.Regular);
 			foreach(System.Windows.Forms.LinkLabel control in this.pkeys.Controls)
 			{
-				tmpInt = Convert.ToInt16(htable[control.Text]);
-				control.Left = Convert.ToInt16(letleft[tmpInt] * (1+xWidth));
-				control.Top = Convert.ToInt16(lettop[tmpInt] * (1+yWidth));
+				index = Convert.ToInt16(letterIndex[control.Text]);
+				control.Left = Convert.ToInt16(letleft[index] * (1+xWidth));
+				control.Top = Convert.ToInt16(lettop[index] * (1+yWidth));
 				mySize = this.grfx.MeasureString(control.Text, fnt);
 				control.Width = Convert.ToInt16(mySize.Width)+2;
 				control.BackColor = this.facingColor;
@@ -391,7 +391,7 @@ namespace SharpSwordPC
 			foreColor = Utils.GetColor("foreColor");
 			buttonText = Utils.GetColor("buttonText");
 			facingColor = Utils.GetColor("facingColor");
-			p.BackColor = backColor;
+			pText.BackColor = backColor;
 			pkeys.BackColor = facingColor;
 			lbReference.BackColor = facingColor;
 			this.BackColor = facingColor;
@@ -437,7 +437,7 @@ namespace SharpSwordPC
 			this.letP = new System.Windows.Forms.LinkLabel();
 			this.letO = new System.Windows.Forms.LinkLabel();
 			this.letN = new System.Windows.Forms.LinkLabel();
-			this.p = new System.Windows.Forms.Panel();
+			this.pText = new System.Windows.Forms.Panel();
 			this.pkeys = new System.Windows.Forms.Panel();
 			this.letZ = new System.Windows.Forms.LinkLabel();
 			this.letY = new System.Windows.Forms.LinkLabel();
@@ -677,12 +677,12 @@ namespace SharpSwordPC
 			this.letN.Text = "N";
 			this.letN.Click += new System.EventHandler(this.letterBtn_Click);
 			// 
-			// p
+			// pText
 			// 
-			this.p.AutoScroll = true;
-			this.p.Location = new System.Drawing.Point(3, 3);
-			this.p.Name = "p";
-			this.p.Size = new System.Drawing.Size(234, 176);
+			this.pText.AutoScroll = true;
+			this.pText.Location = new System.Drawing.Point(3, 3);
+			this.pText.Name = "pText";
+			this.pText.Size = new System.Drawing.Size(234, 176);
 			// 
 			// pkeys
 			// 
@@ -772,7 +772,7 @@ namespace SharpSwordPC
 			this.Controls.Add(this.lbAnswer);
 			this.Controls.Add(this.lbReference);
 			this.Controls.Add(this.pkeys);
-			this.Controls.Add(this.p);
+			this.Controls.Add(this.pText);
 			this.Menu = this.mainMenu1;
 			this.Name = "ExFirstLetter";
 			this.Text = "Fill in the Blanks";

@@ -24,7 +24,7 @@ namespace SharpSwordPC
     private Color backColor;
     private Color foreColor;
     private MainMenu mainMenu1;
-    private Panel p;
+    private Panel pText;
     private ListBox lbWords;
     public Label lbReference;
     private bool spaces;
@@ -51,18 +51,18 @@ namespace SharpSwordPC
 		/// </summary>
 		private void InitializeComponent() {
       this.mainMenu1 = new System.Windows.Forms.MainMenu();
-      this.p = new System.Windows.Forms.Panel();
+      this.pText = new System.Windows.Forms.Panel();
       this.lbWords = new System.Windows.Forms.ListBox();
       this.lbReference = new System.Windows.Forms.Label();
       this.lbAnswer = new System.Windows.Forms.Label();
       this.SuspendLayout();
       // 
-      // p
+      // pText
       // 
-      this.p.AutoScroll = true;
-      this.p.Location = new System.Drawing.Point(3, 3);
-      this.p.Name = "p";
-      this.p.Size = new System.Drawing.Size(234, 154);
+      this.pText.AutoScroll = true;
+      this.pText.Location = new System.Drawing.Point(3, 3);
+      this.pText.Name = "pText";
+      this.pText.Size = new System.Drawing.Size(234, 154);
       // 
       // lbWords
       // 
@@ -97,7 +97,7 @@ namespace SharpSwordPC
       this.Controls.Add(this.lbAnswer);
       this.Controls.Add(this.lbReference);
       this.Controls.Add(this.lbWords);
-      this.Controls.Add(this.p);
+      this.Controls.Add(this.pText);
       this.Menu = this.mainMenu1;
       this.Name = "ExWordOrder";
       this.Text = "Word Order";
@@ -137,7 +137,7 @@ namespace SharpSwordPC
           break;
       }
       InitParagraph( GetParagraphText( aNode ) );
-      p.Focus();
+      pText.Focus();
     }
     
     private string GetParagraphText( XmlNode node ) {
@@ -150,10 +150,10 @@ namespace SharpSwordPC
       // go to ParseReference along with xmlBook.
       Regex r = new Regex( "^[0-9 ]*[a-zA-Z]+ +" );
       reference = r.Replace( reference, "" );
-      ArrayList al = Utils.ParseReference( reference, xmlBook );
+      ArrayList passage = Utils.ParseReference( reference, xmlBook );
       Bible bible = new Bible( Settings.GetString( "biblePath" ) );
       Settings.config["renumber"] = false;
-      string paraText = bible.GetVerses( ref al, removeNum );
+      string paraText = bible.GetVerses( ref passage, removeNum );
       Settings.config["renumber"] = false;
       return paraText;
     }
@@ -169,7 +169,7 @@ namespace SharpSwordPC
       int topIncShort = Convert.ToInt16( blankHeight * (1 + ySep) );
       double hScale = (Settings.GetDouble( "textH" ) / 10.0);
       int topIncTall = Convert.ToInt16( blankHeight * (1 + hScale) );
-      int rightBorder = p.Width - 14;
+      int rightBorder = pText.Width - 14;
       // The trailing line break is dropped first so the text does not end in a break token. The
       // others become a standalone <br> token that starts a new line.
       Regex r = new Regex( "\r\n$" );
@@ -210,8 +210,9 @@ namespace SharpSwordPC
           }
           if( blankOuts[i] == true ) {
             wordlist.Add( parts[i] );
-            // Maps the blank's position in reading order to the label's index in p.Controls.
-            // wordIndex counts only added labels and p holds nothing else, so the two stay equal.
+            // Maps the blank's position in reading order to the label's index in pText.Controls.
+            // wordIndex counts only added labels and pText holds nothing else, so the two stay
+            // equal.
             crossRef[wordlist.Count-1] = wordIndex;
           }
           Label lb = new Label();
@@ -245,7 +246,7 @@ namespace SharpSwordPC
             lb.Top = top;
             left = (lb.Right + 2);
           }
-          p.Controls.Add( lb );
+          pText.Controls.Add( lb );
           wordIndex++;
         }
       }
@@ -285,7 +286,7 @@ namespace SharpSwordPC
         //get index in control array
         int index = Convert.ToInt16( crossRef[clickCount] );
         // Reveals the word with its punctuation, which the choice list left off.
-        p.Controls[index].Text = wordlist[clickCount].ToString();
+        pText.Controls[index].Text = wordlist[clickCount].ToString();
         clickCount++;
         lbWords.Items.RemoveAt( lbWords.SelectedIndex );
         lbWords.SelectedIndex = -1;
@@ -324,7 +325,7 @@ namespace SharpSwordPC
       Color controlColor = Utils.GetColor( "controlColor" );
       lbWords.BackColor = controlColor;
       lbWords.ForeColor = buttonText;
-      p.BackColor = backColor;
+      pText.BackColor = backColor;
       lbReference.BackColor = facingColor;
       BackColor = facingColor;
     }

@@ -26,13 +26,13 @@ public class ExercisesTests
 		int errors = 0;
 		Begin(doc, "Fill in the Blanks", Common.DIFFICULTY.INSANE, f =>
 		{
-			before = Ui.Join(Ui.Get<Panel>(f, "p").Controls);
+			before = Ui.Join(Ui.Get<Panel>(f, "pText").Controls);
 			Ui.Click(f, "letterBtn_Click", Ui.Get<LinkLabel>(f, "letW"));
 			Ui.Click(f, "letterBtn_Click", Ui.Get<LinkLabel>(f, "letJ"));
 			Ui.WhenShown(box => { }); // the error count, at the end
 			Ui.Click(f, "letterBtn_Click", Ui.Get<LinkLabel>(f, "letW"));
 			errors = Ui.Get<int>(f, "errorCount");
-			after = Ui.Join(Ui.Get<Panel>(f, "p").Controls);
+			after = Ui.Join(Ui.Get<Panel>(f, "pText").Controls);
 		});
 		Assert.Equal("_____,____.", before);
 		Assert.Equal(1, errors);
@@ -53,7 +53,7 @@ public class ExercisesTests
 	{
 		string s = "";
 		Control prev = null;
-		foreach (Control c in Ui.Get<Panel>(f, "p").Controls)
+		foreach (Control c in Ui.Get<Panel>(f, "pText").Controls)
 		{
 			if (prev != null && prev.Top == c.Top)
 				s += (c.Left - prev.Right) + ",";
@@ -117,7 +117,7 @@ public class ExercisesTests
 			Ui.WhenShown(box => { });
 			words.SelectedItem = "wept";
 			errors = Ui.Get<int>(f, "errorCount");
-			after = Ui.Join(Ui.Get<Panel>(f, "p").Controls);
+			after = Ui.Join(Ui.Get<Panel>(f, "pText").Controls);
 		});
 		Assert.Equal("Jesus,wept", choices);
 		Assert.Equal(1, errors);
