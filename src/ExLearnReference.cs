@@ -17,7 +17,7 @@ namespace SharpSwordPC
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.MainMenu mainMenu1;
 		private System.Windows.Forms.Button btnClose;
-		public System.Windows.Forms.TextBox tb1;
+		public System.Windows.Forms.TextBox tbVerse;
 		private System.Xml.XmlDocument versesDoc;
 		private ArrayList verses;
 		private Random rand;
@@ -47,18 +47,18 @@ namespace SharpSwordPC
 		private void InitializeComponent()
 		{
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
-			this.tb1 = new System.Windows.Forms.TextBox();
+			this.tbVerse = new System.Windows.Forms.TextBox();
 			this.btnClose = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
-			// tb1
+			// tbVerse
 			// 
-			this.tb1.Font = new System.Drawing.Font("Tahoma", 18F, System.Drawing.FontStyle.Regular);
-			this.tb1.Location = new System.Drawing.Point(4, 4);
-			this.tb1.Multiline = true;
-			this.tb1.Name = "tb1";
-			this.tb1.Size = new System.Drawing.Size(233, 211);
-			this.tb1.TabIndex = 0;
+			this.tbVerse.Font = new System.Drawing.Font("Tahoma", 18F, System.Drawing.FontStyle.Regular);
+			this.tbVerse.Location = new System.Drawing.Point(4, 4);
+			this.tbVerse.Multiline = true;
+			this.tbVerse.Name = "tbVerse";
+			this.tbVerse.Size = new System.Drawing.Size(233, 211);
+			this.tbVerse.TabIndex = 0;
 			// 
 			// btnClose
 			// 
@@ -76,7 +76,7 @@ namespace SharpSwordPC
 			this.AutoScroll = true;
 			this.ClientSize = new System.Drawing.Size(240, 268);
 			this.Controls.Add(this.btnClose);
-			this.Controls.Add(this.tb1);
+			this.Controls.Add(this.tbVerse);
 			this.Menu = this.mainMenu1;
 			this.Name = "ExLearnReference";
 			this.Text = "Learn Reference";
@@ -145,21 +145,21 @@ namespace SharpSwordPC
 			{
 				Application.DoEvents();
 				if (exit) break;
-				tb1.TextAlign = HorizontalAlignment.Center;
-				tb1.Text = reference;
+				tbVerse.TextAlign = HorizontalAlignment.Center;
+				tbVerse.Text = reference;
 				Thread.Sleep(3000);
 
 				Application.DoEvents();
 				if (exit) break;
-				tb1.TextAlign = HorizontalAlignment.Left;
-				tb1.Text = text;
+				tbVerse.TextAlign = HorizontalAlignment.Left;
+				tbVerse.Text = text;
 				Thread.Sleep(3000);
 			}		
 
 			Application.DoEvents();
 			if (exit)  return;
-			tb1.TextAlign = HorizontalAlignment.Center;
-			tb1.Text = "\r\n\r\n\r\n.....";
+			tbVerse.TextAlign = HorizontalAlignment.Center;
+			tbVerse.Text = "\r\n\r\n\r\n.....";
 			Thread.Sleep(3000);
 		}
 
@@ -178,7 +178,7 @@ namespace SharpSwordPC
 			string catString = BuildCategoryString(cmbCategory);
 
 			//build a string of period
-			string pqlString = BuildPeriodString(cmbPeriod);
+			string periodString = BuildPeriodString(cmbPeriod);
 
 			//select verses depending on level of difficulty
 			string add = "";
@@ -186,7 +186,7 @@ namespace SharpSwordPC
 			{
 				case (int) Common.DIFFICULTY.EASY:
 					add = catString.Equals("") ? "@future='False'" : "@future='False' and ";
-					xpath = "//Verse[" + add + catString + pqlString + "]";
+					xpath = "//Verse[" + add + catString + periodString + "]";
 					break;
 				case (int) Common.DIFFICULTY.MEDIUM:
 					add = catString.Equals("") ? "@future='False'" : "@future='False' and ";
@@ -230,16 +230,16 @@ namespace SharpSwordPC
 
 		private string BuildPeriodString(ComboBox cmbPeriod)
 		{
-			string pqlString = "";
+			string periodString = "";
 			if (cmbPeriod.Items.Count > 0 && cmbPeriod.SelectedItem != null)
 			{
-				//the index(0) of pq is always 'All', so subtract one from it, since
+				//index 0 of cmbPeriod is always 'All', so subtract one from it, since
 				//we want to start our search from 0
-				pqlString = (cmbPeriod.SelectedIndex - 1).ToString();
+				periodString = (cmbPeriod.SelectedIndex - 1).ToString();
 				// Index 0 ("All") adds no filter. Index n maps to period n-1.
-				pqlString = (cmbPeriod.SelectedIndex == 0) ? "" : " and @period='" + pqlString + "'";
+				periodString = (cmbPeriod.SelectedIndex == 0) ? "" : " and @period='" + periodString + "'";
 			}
-			return pqlString;
+			return periodString;
 		}
 
 		private void SetColors()
@@ -249,8 +249,8 @@ namespace SharpSwordPC
 			Color buttonColor = Utils.GetColor("buttonColor");
 			Color buttonText = Utils.GetColor("buttonText");
 
-			tb1.BackColor = backColor;
-			tb1.ForeColor = foreColor;
+			tbVerse.BackColor = backColor;
+			tbVerse.ForeColor = foreColor;
 
 			btnClose.BackColor = buttonColor;
 			btnClose.ForeColor = buttonText;

@@ -31,7 +31,7 @@ namespace SharpSwordPC
 		private ArrayList verseList;
 
 		/// <summary>
-		/// Order matters: futureCats must exist before InitRefHash reads it, references before
+		/// Order matters: futureCats must exist before InitReferences reads it, references before
 		/// InitVerseList filters them, and verseList before SetupCaption picks from it.
 		/// </summary>
 		public ExMatchReference(XmlDocument aDoc, int difficulty, ComboBox cmbCategory, ComboBox cmbPeriod)
@@ -51,8 +51,8 @@ namespace SharpSwordPC
 			//init list of future categories
 			futureCats = Utils.GetCategoryList(versesDoc, true);
 
-			//init hash of references
-			InitRefHash(difficulty, cmbCategory, cmbPeriod);
+			//init list of references
+			InitReferences(difficulty, cmbCategory, cmbPeriod);
 
 			//init verse list
 			InitVerseList();
@@ -82,7 +82,7 @@ namespace SharpSwordPC
 			// With no verse to show, node stays null and picks are ignored.
 			if (verseList.Count == 0) return;
 
-			//select a random node from hash
+			//select a random node from verseList
 			int num = rand.Next(0, verseList.Count);
 
 			//show a different verse than the last one
@@ -103,10 +103,10 @@ namespace SharpSwordPC
 			//get verse from Bible
 			Settings.config["split"] = false;
 			Bible bible = new Bible(Settings.GetString("biblePath"));
-			string refLi = node.Attributes["reference"].Value;
+			string reference = node.Attributes["reference"].Value;
 			// The reference must be an optional leading number, a single-word book name, spaces,
 			// then chapter:verse. For "1 John 3:16-18", refs[1] is "3:16-18".
-			ArrayList refs = Utils.RegexMatch(refLi, @"^[0-9 ]*[a-zA-Z]+ +([0-9]+:.+)");
+			ArrayList refs = Utils.RegexMatch(reference, @"^[0-9 ]*[a-zA-Z]+ +([0-9]+:.+)");
 			// The book comes from the xmlBook attribute, not from the parsed reference text.
 			ArrayList reflist = Utils.ParseReference(refs[1].ToString(), node.Attributes["xmlBook"].Value);
 			tbCaption.Text = bible.GetVerses(ref reflist, false);
@@ -131,7 +131,7 @@ namespace SharpSwordPC
 			}
 		}
 		
-		private void InitRefHash(int difficulty, ComboBox cmbCategory, ComboBox cmbPeriod)
+		private void InitReferences(int difficulty, ComboBox cmbCategory, ComboBox cmbPeriod)
 		{
 			references = new ArrayList();
 
@@ -142,7 +142,7 @@ namespace SharpSwordPC
 			string catString = BuildCategoryString(cmbCategory);
 
 			//build a string of periods
-			string pqlString = BuildPeriodString(cmbPeriod);
+			string periodString = BuildPeriodString(cmbPeriod);
 
 			//select category depending on level of difficulty
 			string add = "";
@@ -150,7 +150,7 @@ namespace SharpSwordPC
 			{
 				case (int) Common.DIFFICULTY.EASY:
 					add = catString.Equals("") ? "@future='False'" : "@future='False' and ";
-					xPath = "//Verse[" + add + catString + pqlString + "]";
+					xPath = "//Verse[" + add + catString + periodString + "]";
 					break;
 				case (int) Common.DIFFICULTY.MEDIUM:
 					add = catString.Equals("") ? "@future='False'" : "@future='False' and ";
@@ -195,18 +195,18 @@ namespace SharpSwordPC
 
 		private string BuildPeriodString(ComboBox cmbPeriod)
 		{
-			string pqlString = "";
+			string periodString = "";
 			if (cmbPeriod.Items.Count > 0 && cmbPeriod.SelectedItem != null)
 			{
-				//the index(0) of pq is always 'All', so subtract one from it, since
+				//index 0 of cmbPeriod is always 'All', so subtract one from it, since
 				//we want to start our search from 0
-				pqlString = (cmbPeriod.SelectedIndex - 1).ToString();
+				periodString = (cmbPeriod.SelectedIndex - 1).ToString();
 				// Index 0 is "All", so it adds no filter. Index n maps to period n-1, so index 2
 				// gives " and @period='1'". The leading " and " lets this follow the category
 				// test.
-				pqlString = (cmbPeriod.SelectedIndex == 0) ? "" : " and @period='" + pqlString + "'";
+				periodString = (cmbPeriod.SelectedIndex == 0) ? "" : " and @period='" + periodString + "'";
 			}
-			return pqlString;
+			return periodString;
 		}
 
 		private void lbReference_SelectedIndexChanged(object sender, System.EventArgs e)

@@ -246,8 +246,8 @@ namespace SharpSwordPC
 			// The group holds the chapter-and-verse part after the book name, e.g. "1 John 3:16"
 			// gives "3:16".
 			ArrayList refs = Utils.RegexMatch(r, @"^[0-9 ]*[a-zA-Z]+ +([0-9]+:.+)");
-			ArrayList refe = Utils.ParseReference(refs[1].ToString(), node.Attributes["xmlBook"].Value);
-			return bible.GetVerses(ref refe, false);
+			ArrayList reflist = Utils.ParseReference(refs[1].ToString(), node.Attributes["xmlBook"].Value);
+			return bible.GetVerses(ref reflist, false);
 		}
 
 		private void InitArrayLists(int difficulty, ComboBox cmbCategory, ComboBox cmbPeriod) 

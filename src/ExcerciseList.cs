@@ -45,7 +45,7 @@ namespace SharpSwordPC
 			//init document of verses
 			versesDoc = aDoc;
 
-			//init period array (periodNum) and periodName (arary of period name)
+			//init period array (periods) and periodNames (array of period names)
 			periods = Settings.GetIntArray("periods");
 			// Each value in periods is used as an index into periodNames, so every value must lie
 			// within periodNames.
@@ -100,11 +100,11 @@ namespace SharpSwordPC
 
 			lbVerses.Items.Clear();
 			string catStr = BuildCategoryString();
-			string pqlStr = BuildPeriodString();
+			string periodStr = BuildPeriodString();
 			// With category "All" and period "All" this gives "//Verse[@future='False' and
 			// @category!='Future']".
 			string xpath = catStr.Equals("") ? 
-				"//Verse[@future='False'" + pqlStr + "]" : "//Verse[@future='False' and " + catStr + pqlStr + "]";
+				"//Verse[@future='False'" + periodStr + "]" : "//Verse[@future='False' and " + catStr + periodStr + "]";
 
 			XmlNodeList vList = versesDoc.SelectNodes(xpath);
 			if (vList != null)
@@ -124,15 +124,15 @@ namespace SharpSwordPC
 
 		private string BuildPeriodString()
 		{
-			string pqlString = "";
+			string periodString = "";
 			if (cmbPeriod.Items.Count > 0 && cmbPeriod.SelectedItem != null)
 			{
-				//the index(0) of pq is always 'All', so subtract one from it, since
+				//index 0 of cmbPeriod is always 'All', so subtract one from it, since
 				//we want to start our search from 0
-				pqlString = (cmbPeriod.SelectedIndex - 1).ToString();
-				pqlString = (cmbPeriod.SelectedIndex == 0) ? "" : " and @period='" + pqlString + "'";
+				periodString = (cmbPeriod.SelectedIndex - 1).ToString();
+				periodString = (cmbPeriod.SelectedIndex == 0) ? "" : " and @period='" + periodString + "'";
 			}
-			return pqlString;
+			return periodString;
 		}
 
 		private string BuildCategoryString()

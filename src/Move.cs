@@ -466,7 +466,7 @@ namespace SharpSwordPC
 		private void btnNumber_Click(object sender, System.EventArgs e)
 		{
 			XmlNode xNode;
-			bool en = false;
+			bool includeNum = false;
 			
 			if (lbList.Items.Count == 0) 
 				return;
@@ -475,11 +475,11 @@ namespace SharpSwordPC
 			ArrayList matches = Utils.RegexMatch(xNode.InnerText, "^[0-9]");
 			// Verse text that starts with a digit is taken as already numbered, so each click
 			// switches numbering the other way.
-			en = matches.Count == 0;
+			includeNum = matches.Count == 0;
 
 			string book = xNode.Attributes["xmlBook"].Value;
 			string reference = xNode.Attributes["reference"].Value;
-			xNode.Attributes["includeNum"].Value = en.ToString();
+			xNode.Attributes["includeNum"].Value = includeNum.ToString();
 			// strip out book name because not sure what  language it is in yet.
 			System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(@"^([0-9 ]+)?[^0-9]+ ");
 			reference = r.Replace(reference, "");
@@ -489,7 +489,7 @@ namespace SharpSwordPC
 			// The renumber setting is true only for the GetVerses call and is reset right after
 			// it.
 			Settings.config["renumber"] = true;
-			tbCaption.Text = bible.GetVerses(ref parsedverses, en);
+			tbCaption.Text = bible.GetVerses(ref parsedverses, includeNum);
 			Settings.config["renumber"] = false;
 			xNode.InnerText = tbCaption.Text;
 		}
@@ -752,11 +752,11 @@ namespace SharpSwordPC
 		public void InitCmbCategory()
 		{
 			int selected;
-			int cnt = 0;
+			int defaultNode = 0;
 
 			selected = cmbCategory.Items.Count == 0 ? 0 : cmbCategory.SelectedIndex;
 			cmbCategory.Items.Clear();
-			ArrayList cats = Utils.BuildCategoryList(versesDoc, true, ref cnt);
+			ArrayList cats = Utils.BuildCategoryList(versesDoc, true, ref defaultNode);
 			if (cats.Count == 0) return;
 			foreach (string s in cats)
 			{

@@ -37,13 +37,13 @@ namespace SharpSwordPC
 		/// </summary>
 		public Verse(String xmlReference)
 		{
-			System.Collections.ArrayList verses = Utils.RegexMatch(xmlReference, @"([^.]+)\.([^.]+)\.([^.]+)");
-			if (verses.Count < 1)
+			System.Collections.ArrayList parts = Utils.RegexMatch(xmlReference, @"([^.]+)\.([^.]+)\.([^.]+)");
+			if (parts.Count < 1)
 				return;
 
-			book = verses[1].ToString();
-			chapter = verses[2].ToString();
-			number = verses[3].ToString();
+			book = parts[1].ToString();
+			chapter = parts[2].ToString();
+			number = parts[3].ToString();
 		}
 
 		public void SetNumber(int num)

@@ -181,7 +181,7 @@ public class ExercisesTests
 		{
 			Ui.WhenShown(g =>
 			{
-				shown = Ui.Get<TextBox>(g, "tb1").Text;
+				shown = Ui.Get<TextBox>(g, "tbVerse").Text;
 				Ui.Click(g, "btnClose_Click");
 			});
 			Ui.Click(f, "btnClose_Click");
