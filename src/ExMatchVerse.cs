@@ -177,7 +177,6 @@ namespace SharpSwordPC
 			// With no verse to ask for, the boxes stay empty and no pick is right.
 			this.refNum = -1;
 			if (this.references.Count == 0) return;
-			this.refNum = rand.Next(0, this.references.Count);
 			refNum = this.GetRandomVerse();
 			this.usedRefs.Add(this.refNum);
 
