@@ -172,7 +172,7 @@ namespace SharpSwordPC
 			{
 				foreach (XmlNode verseNode in verseNodes)
 				{	
-					// Verses in future categories are skipped at every level but INSANE ("All the way!").
+					// Verses in future categories are skipped at every level but INSANE.
 					if (futureCats.Contains(verseNode.Attributes["category"].Value) &&
 						difficulty != (int) Common.DIFFICULTY.INSANE) continue;
 

@@ -293,8 +293,8 @@ namespace SharpSwordPC
 			{
 				foreach (XmlNode n in nl) 
 				{
-					// INSANE ("All the way!") keeps verses from future categories; the other levels drop
-					// them.
+					// INSANE ("All the way!") keeps verses from future categories; the other levels
+					// drop them.
 					if (!futureCats.Contains(n.Attributes["category"].Value) || difficulty == (int) Common.DIFFICULTY.INSANE)
 					{
 						verses.Add(n);
