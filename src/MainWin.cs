@@ -208,6 +208,7 @@ namespace SharpSwordPC
 			// 
 			// cmbBook
 			// 
+			this.cmbBook.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbBook.Location = new System.Drawing.Point(4, 218);
 			this.cmbBook.Name = "cmbBook";
 			this.cmbBook.Size = new System.Drawing.Size(120, 22);
@@ -222,6 +223,7 @@ namespace SharpSwordPC
 			// 
 			// cmbAddCategory
 			// 
+			this.cmbAddCategory.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbAddCategory.Location = new System.Drawing.Point(4, 244);
 			this.cmbAddCategory.Name = "cmbAddCategory";
 			this.cmbAddCategory.Size = new System.Drawing.Size(168, 22);
