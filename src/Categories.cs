@@ -316,7 +316,7 @@ namespace SharpSwordPC
 			// 
 			// btnEmpty
 			// 
-			this.btnEmpty.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
+			this.btnEmpty.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
 			this.btnEmpty.Location = new System.Drawing.Point(33, 233);
 			this.btnEmpty.Name = "btnEmpty";
 			this.btnEmpty.Size = new System.Drawing.Size(174, 24);

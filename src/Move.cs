@@ -112,7 +112,7 @@ namespace SharpSwordPC
             // 
             this.btnMoveCategory.Location = new System.Drawing.Point(4, 190);
             this.btnMoveCategory.Name = "btnMoveCategory";
-            this.btnMoveCategory.Size = new System.Drawing.Size(44, 20);
+            this.btnMoveCategory.Size = new System.Drawing.Size(44, 22);
             this.btnMoveCategory.TabIndex = 4;
             this.btnMoveCategory.Text = "Move";
             this.btnMoveCategory.Click += new System.EventHandler(this.btnMoveCategory_Click);
@@ -121,7 +121,7 @@ namespace SharpSwordPC
             // 
             this.btnMovePeriod.Location = new System.Drawing.Point(4, 217);
             this.btnMovePeriod.Name = "btnMovePeriod";
-            this.btnMovePeriod.Size = new System.Drawing.Size(44, 20);
+            this.btnMovePeriod.Size = new System.Drawing.Size(44, 22);
             this.btnMovePeriod.TabIndex = 5;
             this.btnMovePeriod.Text = "Move";
             this.btnMovePeriod.Click += new System.EventHandler(this.btnMovePeriod_Click);
@@ -130,7 +130,7 @@ namespace SharpSwordPC
             // 
             this.btnRemove.Location = new System.Drawing.Point(176, 243);
             this.btnRemove.Name = "btnRemove";
-            this.btnRemove.Size = new System.Drawing.Size(61, 20);
+            this.btnRemove.Size = new System.Drawing.Size(61, 22);
             this.btnRemove.TabIndex = 7;
             this.btnRemove.Text = "Remove";
             this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
@@ -161,7 +161,7 @@ namespace SharpSwordPC
             // 
             this.btnDate.Location = new System.Drawing.Point(66, 243);
             this.btnDate.Name = "btnDate";
-            this.btnDate.Size = new System.Drawing.Size(64, 20);
+            this.btnDate.Size = new System.Drawing.Size(64, 22);
             this.btnDate.TabIndex = 9;
             this.btnDate.Text = "Set Date";
             this.btnDate.Click += new System.EventHandler(this.btnDate_Click);
@@ -187,7 +187,7 @@ namespace SharpSwordPC
             // 
             this.btnNumber.Location = new System.Drawing.Point(136, 243);
             this.btnNumber.Name = "btnNumber";
-            this.btnNumber.Size = new System.Drawing.Size(34, 20);
+            this.btnNumber.Size = new System.Drawing.Size(34, 22);
             this.btnNumber.TabIndex = 18;
             this.btnNumber.Text = "V #";
             this.btnNumber.Click += new System.EventHandler(this.btnNumber_Click);
@@ -228,7 +228,7 @@ namespace SharpSwordPC
             // 
             this.btnFuture.Location = new System.Drawing.Point(4, 243);
             this.btnFuture.Name = "btnFuture";
-            this.btnFuture.Size = new System.Drawing.Size(56, 20);
+            this.btnFuture.Size = new System.Drawing.Size(56, 22);
             this.btnFuture.TabIndex = 28;
             this.btnFuture.Text = "Future";
             this.btnFuture.Click += new System.EventHandler(this.btnFuture_Click);

@@ -101,7 +101,7 @@ namespace SharpSwordPC
             this.lbMessage.TabIndex = 6;
             this.btnCopy.Location = new System.Drawing.Point(74, 165);
             this.btnCopy.Name = "btnCopy";
-            this.btnCopy.Size = new System.Drawing.Size(93, 20);
+            this.btnCopy.Size = new System.Drawing.Size(93, 22);
             this.btnCopy.TabIndex = 1;
             this.btnCopy.Text = "Copy";
             this.btnCopy.Click+=new EventHandler(btnCopy_Click);
@@ -111,13 +111,13 @@ namespace SharpSwordPC
             this.lbStatus.TabIndex = 5;
             this.btnReplace.Location = new System.Drawing.Point(74, 165+26);
             this.btnReplace.Name = "btnReplace";
-            this.btnReplace.Size = new System.Drawing.Size(93, 20);
+            this.btnReplace.Size = new System.Drawing.Size(93, 22);
             this.btnReplace.TabIndex = 3;
             this.btnReplace.Text = "Replace";
             this.btnReplace.Click+=new EventHandler(btnReplace_Click);
             this.btnCancel.Location = new System.Drawing.Point(74, 165+26+26);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(93, 20);
+            this.btnCancel.Size = new System.Drawing.Size(93, 22);
             this.btnCancel.TabIndex = 4;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.Click+=new EventHandler(btnCancel_Click);

@@ -116,7 +116,7 @@ namespace SharpSwordPC
       // 
       this.btnSearch.Location = new System.Drawing.Point(167, 86);
       this.btnSearch.Name = "btnSearch";
-      this.btnSearch.Size = new System.Drawing.Size(70, 21);
+      this.btnSearch.Size = new System.Drawing.Size(70, 22);
       this.btnSearch.TabIndex = 7;
       this.btnSearch.Text = "Search";
       this.btnSearch.Click += new System.EventHandler(this.btnSearch_Click);
@@ -125,7 +125,7 @@ namespace SharpSwordPC
       // 
       this.btnCancel.Location = new System.Drawing.Point(167, 111);
       this.btnCancel.Name = "btnCancel";
-      this.btnCancel.Size = new System.Drawing.Size(70, 21);
+      this.btnCancel.Size = new System.Drawing.Size(70, 22);
       this.btnCancel.TabIndex = 10;
       this.btnCancel.Text = "Cancel";
       this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);

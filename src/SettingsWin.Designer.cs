@@ -510,7 +510,7 @@ namespace SharpSwordPC
             // 
             this.button1.Location = new System.Drawing.Point(122, 10);
             this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(72, 20);
+            this.button1.Size = new System.Drawing.Size(72, 22);
             this.button1.TabIndex = 1;
             this.button1.Text = "Weekly";
             // 
@@ -518,7 +518,7 @@ namespace SharpSwordPC
             // 
             this.button0.Location = new System.Drawing.Point(30, 10);
             this.button0.Name = "button0";
-            this.button0.Size = new System.Drawing.Size(72, 20);
+            this.button0.Size = new System.Drawing.Size(72, 22);
             this.button0.TabIndex = 0;
             this.button0.Text = "New";
             // 
@@ -526,7 +526,7 @@ namespace SharpSwordPC
             // 
             this.btnPicker.Location = new System.Drawing.Point(7, 176);
             this.btnPicker.Name = "btnPicker";
-            this.btnPicker.Size = new System.Drawing.Size(72, 20);
+            this.btnPicker.Size = new System.Drawing.Size(72, 22);
             this.btnPicker.TabIndex = 16;
             this.btnPicker.Text = "Pick Color";
             this.btnPicker.Click += new System.EventHandler(this.btnPicker_Click);
